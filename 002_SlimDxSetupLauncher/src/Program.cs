@@ -44,7 +44,7 @@ namespace SlimDxSetupLauncher {
 				string msiFile = args[1];
 				if (!File.Exists(@msiFile)) {
 					MessageBox.Show("File not found:" + msiFile + "\nUsing secondary file: " + args[2]);
-					msiFile = args[3];
+					msiFile = args[2];
 				}
 
 				psi.Arguments = "/package \"" + msiFile + "\"";

@@ -99,10 +99,10 @@ namespace GalviZa.LightningChart
 
 
           
-            // This return happens between BeginUpdate and EndUpdate, so EndUpdate is not called on
-            // this path.
+            // The update is closed before this early return so the chart keeps repainting.
             if (nrChans < 5)
             {
+                m_chart.EndUpdate();
                 MessageBox.Show("Not Enough Channels: please change frequencies " + Environment.NewLine);
                 return false;
             }

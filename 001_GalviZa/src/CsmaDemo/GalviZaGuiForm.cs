@@ -506,12 +506,12 @@ namespace GalviZa.CsmaDemo
         {
             Location = new Point(0, Location.Y);
             GalviZaInventory.addTopListItemAutomatically = false;
-            if (srcOrFlag == GalviZaInventory.ADD_BICS_EVAL_FIRST)
+            if (srcOrFlag == GalviZaInventory.ADD_AUTOMATICALLY_FROM_TOP_OF_LIST)
             {
                 GalviZaInventory.addTopListItemAutomatically = true;
 
             }
-            else if (srcOrFlag == GalviZaInventory.ADD_SHOW_INVENTORY)
+            else if (srcOrFlag == GalviZaInventory.ADD_MANUALLY_FROM_LIST)
             {
                 GalviZaInventory.addTopListItemAutomatically = false;
             }
@@ -1878,9 +1878,9 @@ namespace GalviZa.CsmaDemo
                     {
                         lblLearningScheme.Text += "Dynamically adding Nodes";
                     }
-                    addInventoryNode(GalviZaInventory.ADD_BICS_EVAL_FIRST);
-                    addInventoryNode(GalviZaInventory.ADD_BICS_EVAL_FIRST);
-                    addInventoryNode(GalviZaInventory.ADD_BICS_EVAL_FIRST);
+                    addInventoryNode(GalviZaInventory.ADD_AUTOMATICALLY_FROM_TOP_OF_LIST);
+                    addInventoryNode(GalviZaInventory.ADD_AUTOMATICALLY_FROM_TOP_OF_LIST);
+                    addInventoryNode(GalviZaInventory.ADD_AUTOMATICALLY_FROM_TOP_OF_LIST);
                     addDatDisplayWinformGivenAddOrderIdx(0);
                     addDatDisplayWinformGivenAddOrderIdx(1);
                     addDatDisplayWinformGivenAddOrderIdx(2);

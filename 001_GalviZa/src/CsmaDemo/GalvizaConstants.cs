@@ -7,6 +7,9 @@ namespace GalviZa.CsmaDemo
         public const double MAX_DB_RSSI_CHART = 60.0;
 
         public const Int32 HUB_SEARCH_INTERVAL_MS = 2000;
+        public const Int32 TMRPOLLHUB_INITIAL_TIMER_TICKS_MS = HUB_SEARCH_INTERVAL_MS;
+        public const Int32 TMRPOLLHUB_SUBSEQUENT_TIMER_TICKS_MS = 25;
+        public const Int32 maxNodeCnt = 10;
         /// <summary>
         /// Flag masks for the single header flags byte; the reserved mask covers the top three
         /// bits.

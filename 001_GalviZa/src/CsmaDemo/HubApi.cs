@@ -306,6 +306,71 @@ namespace GalviZa.CsmaDemo
             return 0;
         }
 
+        /// <summary>
+        /// One poll of the hub: the next frame goes into unsafeRfFrameUnionInst and is copied into
+        /// managedReturnedDataFromHub. A zero data length means no frame was waiting. Frames whose
+        /// length or type cannot be right are flagged in the SNH statics for the caller to report.
+        /// </summary>
+        public unsafe Int32 sendHubGetDataAndManageReply(RichTextBox rtf)
+        {
+            Int32 rslt = HubGetData(hubId, out unsafeRfFrameUnionInst, sizeof(__rf_frame), eiId);
+            if (rslt < 0)
+            {
+                return rslt;
+            }
+
+            __frame_hdr hdr = unsafeRfFrameUnionInst.Gen_Frame.hdr;
+            DLL_HUB_REPLY_PKT_MANAGED reply = managedReturnedDataFromHub;
+            reply.qpc_us_after_dma_blk_rcvd = (Int64)Util.Util.qpcUs();
+            reply.FRtype = hdr.type;
+            reply.FRhlen = hdr.hlen;
+            reply.FRseqnum = hdr.seqnum;
+            reply.FRdest = hdr.dest;
+            reply.FRsrc = hdr.src;
+            reply.FRnet = hdr.net;
+            reply.FRflags = hdr.flags;
+            reply.FRhcs1 = hdr.hcs1;
+            reply.FRhcs2 = hdr.hcs2;
+            reply.FRdlen = hdr.dlen;
+            reply.dataLength = hdr.dlen;
+            fixed (__rf_frame* frame = &unsafeRfFrameUnionInst)
+            {
+                Marshal.Copy((IntPtr)frame->Gen_Frame.bytes, reply.DataFrameData, 0, Math.Min((int)hdr.dlen, galvizaConstants.DATA_PAYLOAD_LEN_MAX));
+            }
+
+            if (hdr.dlen != 0)
+            {
+                if (hdr.dlen > galvizaConstants.DATA_PAYLOAD_LEN_MAX)
+                {
+                    snhErrorGtMaxPayloadLength = 1;
+                    snhValueBadPayloadLength = hdr.dlen;
+                }
+                else if (hdr.src <= galvizaConstants.LAST_LEGAL_NODE_TYPE)
+                {
+                    if (hdr.dlen == galvizaConstants.nodePacketSize[hdr.src])
+                    {
+                        reply.FRbatt = reply.DataFrameData[galvizaConstants.nodeBattInDataArr[hdr.src]];
+                        reply.FRnodeRSSI = reply.DataFrameData[galvizaConstants.nodeRssiInDataArr[hdr.src]];
+                    }
+                    else
+                    {
+                        snhValueBadPayloadLength = hdr.dlen;
+                    }
+                }
+                if (hdr.type != galvizaConstants.DATA_TYPE && hdr.type != galvizaConstants.ACK_TYPE)
+                {
+                    snhErrorType = 1;
+                    snhValueBadType = hdr.type;
+                }
+                if (rtf != null)
+                {
+                    rtf.AppendText(String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2} {6:X2} {7:X2} {8:X2} {9:X2}" + Environment.NewLine,
+                        hdr.type, hdr.hlen, hdr.seqnum, hdr.dest, hdr.src, hdr.net, hdr.flags, hdr.hcs1, hdr.hcs2, hdr.dlen));
+                }
+            }
+            return 0;
+        }
+
         public byte[] surfRegisters = new byte[0x89];
         public byte[] rssiResults = new byte[150];
         

@@ -360,9 +360,11 @@ namespace GalviZa.CsmaDemo
                 nodeGroupBoxesInAddOrder[delIdx].Dispose(); // this is the key action
                 nodeGroupBoxesInAddOrder[delIdx] = null;
                 // Both maps are cleared so a later packet from this source counts as undiscovered
-                // and starts an add again.
+                // and starts an add again. A FAIR or LOST one-shot still running for it is stopped,
+                // since its box is gone.
                 GalviZaInventory.nodeSrcToAddOrderArray[delSrc] = -1;
                 GalviZaInventory.addOrderToNodeSrcArray[delIdx] = -1;
+                linkOneShotEndsInSrcOrder[delSrc] = -1;
             }
             else
             {
@@ -647,12 +649,12 @@ namespace GalviZa.CsmaDemo
             if (arrLcPopupWinForm[nodeSrc] == null)
             {
                 arrLcPopupWinForm[nodeSrc] = new LCProPopUpForm();
-                newIdx = arrLcPopupWinForm[nodeSrc].adaptLCUtoNodeType(nodeSrc, ref arrLcPopupWinForm, arrNodeNameStrings[nodeSrc], arrNodeUnitsStrings[nodeSrc], arrNodeYtitleStrings[nodeSrc], Color.White, arrLcYaxesMin[nodeSrc], arrLcYaxesMax[nodeSrc]);
+                newIdx = arrLcPopupWinForm[nodeSrc].adaptLCUtoNodeType(nodeSrc, ref arrLcPopupWinForm, arrNodeNameStrings[nodeSrc], arrNodeYtitleStrings[nodeSrc], arrNodeUnitsStrings[nodeSrc], Color.White, arrLcYaxesMin[nodeSrc], arrLcYaxesMax[nodeSrc]);
             }
             else if (arrLcPopupWinForm[nodeSrc].IsDisposed)
             {
                 arrLcPopupWinForm[nodeSrc] = new LCProPopUpForm();
-                newIdx = arrLcPopupWinForm[nodeSrc].adaptLCUtoNodeType(nodeSrc, ref arrLcPopupWinForm, arrNodeNameStrings[nodeSrc], arrNodeUnitsStrings[nodeSrc], arrNodeYtitleStrings[nodeSrc], Color.White, arrLcYaxesMin[nodeSrc], arrLcYaxesMax[nodeSrc]);
+                newIdx = arrLcPopupWinForm[nodeSrc].adaptLCUtoNodeType(nodeSrc, ref arrLcPopupWinForm, arrNodeNameStrings[nodeSrc], arrNodeYtitleStrings[nodeSrc], arrNodeUnitsStrings[nodeSrc], Color.White, arrLcYaxesMin[nodeSrc], arrLcYaxesMax[nodeSrc]);
             }
             else
             {
@@ -1713,6 +1715,12 @@ namespace GalviZa.CsmaDemo
             gNodesAddedLastSession = (string)GalviZa.CsmaDemoGui.Properties.Settings.Default["PersistNodesAdded"];
 
             learnFromDesignViewNodes();
+            bool showMonitorItems = false;
+            GalviZaGuiMonitor.initMonitorIfAvailable(this, ref gnrHtReqBelowAllNodesGroupBox, ref showMonitorItems);
+            if (showMonitorItems)
+            {
+                GalviZaGuiMonitor.showMonitorModeItems(this, ref gnrHtReqBelowAllNodesGroupBox);
+            }
             lblLearningScheme.Visible = false;
             lblLearningScheme.Text = "";
             gpNodeInst1.Visible = false;
@@ -1912,7 +1920,7 @@ namespace GalviZa.CsmaDemo
             }
         }
 
-        private void btnDumpNodeParms_click(object sender, EventArgs e)
+        public void btnDumpNodeParms_click(object sender, EventArgs e)
         {
             int i;
             for (i = 0; i < GalviZaInventory.addOrderToNodeSrcArray.Length; i++)
@@ -1926,6 +1934,14 @@ namespace GalviZa.CsmaDemo
 
         private void dumpOneNodesParms(int nodeSrcIdx)
         {
+            GalviZaGuiMonitor.AppendText("Src " + nodeSrcIdx + ": " + arrNodeNameStrings[nodeSrcIdx]
+                + " traces=" + arrLcYaxesCountInSrcOrder[nodeSrcIdx]
+                + " Y=" + arrLcYaxesMin[nodeSrcIdx] + ".." + arrLcYaxesMax[nodeSrcIdx]
+                + " samples/s=" + arrSamPerSecInSrcOrder[nodeSrcIdx]
+                + " packing=" + arrPackingThisNodeInSrcOrder[nodeSrcIdx]
+                + " scaling=" + arrScalingThisNodeInSrcOrder[nodeSrcIdx]
+                + " Ytitle=" + arrNodeYtitleStrings[nodeSrcIdx]
+                + " units=" + arrNodeUnitsStrings[nodeSrcIdx] + Environment.NewLine);
         }
 
         private int parseInt(string str)

@@ -175,8 +175,17 @@ namespace GalviZa.CsmaDemo
             return setTrueIfMonitorWantsThisBit;
         } // end ifOptionWants
 
+        /// <summary>
+        /// True while packets are still to be dropped for testing (Skip 1/2/3); each true answer
+        /// uses up one of them.
+        /// </summary>
         public static bool forceDrop() 
         {
+            if (dropNPackets > 0)
+            {
+                dropNPackets--;
+                return true;
+            }
             return false;
         }
 
@@ -397,6 +406,8 @@ namespace GalviZa.CsmaDemo
             btnDumpNodeParms.AutoSize = false;
             btnDumpNodeParms.Text = "Dump Node Parms";
             btnDumpNodeParms.Size = new System.Drawing.Size(100, 30);
+            btnDumpNodeParms.Click += ((GalviZaGuiForm)parentForm).btnDumpNodeParms_click;
+            parentForm.Controls.Add(btnDumpNodeParms);
 
             tbSrcFilter = new TextBox();
             tbSrcFilter.Location = new System.Drawing.Point(190, cSize.Height + 10);
@@ -709,9 +720,9 @@ namespace GalviZa.CsmaDemo
         private static void btnClear_Click(System.Object sender, System.EventArgs e)
         {
             gMonitorItemsRequestedSet = 0;
-            // Setting Checked from code does not raise Click, so cbArrDebug_click does not run and
-            // lblMonitorMask keeps its old text.
+            // Setting Checked from code does not raise Click, so the mask label is refreshed here.
             updateCbsFromMonitorPrintMask();
+            lblMonitorMask.Text = "Debug Print Mask = 0x" + gMonitorItemsRequestedSet.ToString("X0");
         }
 
         private static void btnSetAll_Click(System.Object sender, System.EventArgs e)
@@ -719,12 +730,14 @@ namespace GalviZa.CsmaDemo
             // Sets all 32 bits, including those whose checkboxes are disabled as unused.
             gMonitorItemsRequestedSet = 0xFFFFFFFF;
             updateCbsFromMonitorPrintMask();
+            lblMonitorMask.Text = "Debug Print Mask = 0x" + gMonitorItemsRequestedSet.ToString("X0");
         }
 
         private static void btnHeaders_Click(System.Object sender, System.EventArgs e)
         {
             gMonitorItemsRequestedSet = 0;
             updateCbsFromMonitorPrintMask();
+            lblMonitorMask.Text = "Debug Print Mask = 0x" + gMonitorItemsRequestedSet.ToString("X0");
         }
 
         

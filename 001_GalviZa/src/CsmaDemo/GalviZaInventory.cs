@@ -165,8 +165,9 @@ namespace GalviZa.CsmaDemo
         private void GalviZaInventory_Shown(object sender, System.EventArgs e)
         {
             // Shown is used rather than Load so that SelectedIndex is already set to 0, and the
-            // top item is the one taken.
-            if (addTopListItemAutomatically) button1_Click(sender, e);
+            // top item is the one taken. The click is deferred like the Close in Load: a dialog
+            // closed from inside its own Shown handler is not shown again with a Shown event.
+            if (addTopListItemAutomatically) this.BeginInvoke(new EventHandler(button1_Click), sender, e);
         }
 
         // draws each listBox entry in the text color of its node type

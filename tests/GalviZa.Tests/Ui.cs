@@ -155,11 +155,11 @@ namespace GalviZa.Tests
 
         public static string Text(string name) { return Control(name).Text; }
 
-        /// <summary>A frames file whose frames fall due one after another from 3 s on.</summary>
+        /// <summary>A frames file whose frames fall due one after another from 3.5 s on (the form reopens the hub after 2 s).</summary>
         public static string Frames(int everyMs, params byte[][] frames)
         {
             string path = Path.Combine(Dir, "hub" + (framesFiles++) + ".frames");
-            long first = hubClock.ElapsedMilliseconds + 3000;
+            long first = hubClock.ElapsedMilliseconds + 3500;
             File.WriteAllLines(path, frames.Select((f, i) => (first + i * everyMs) + " " + BitConverter.ToString(f).Replace("-", " ")));
             return path;
         }

@@ -81,6 +81,30 @@ namespace GalviZa.Tests
         }
 
         [Fact]
+        public void PollTickKeepsTheTerminalsLast200LinesUnlessUnlimited()
+        {
+            App.Connect(App.Frames(0));
+            string lines = string.Join("\n", Enumerable.Range(0, 250).Select(k => "line " + k));
+            try
+            {
+                Ui.Do(() => GalviZaGuiMonitor.rtfTerminal.Text = lines);
+                Ui.WaitFor(() => GalviZaGuiMonitor.rtfTerminal.Lines.Length <= 200, "the poll tick's trim");
+                Assert.Equal(200, Ui.Get(() => GalviZaGuiMonitor.rtfTerminal.Lines.Length));
+                Assert.Equal("line 50", Ui.Get(() => GalviZaGuiMonitor.rtfTerminal.Lines[0]));
+
+                Ui.Do(() => { GalviZaGuiMonitor.cbUnlimitedTextBox.Checked = true; GalviZaGuiMonitor.rtfTerminal.Text = lines; });
+                int ticks = Ui.Get(() => (int)Ui.Field(App.Form, "pollTicksTotalCount"));
+                Ui.WaitFor(() => (int)Ui.Field(App.Form, "pollTicksTotalCount") > ticks + 3, "more poll ticks");
+                Assert.Equal("line 0", Ui.Get(() => GalviZaGuiMonitor.rtfTerminal.Lines[0]));
+                Assert.True(Ui.Get(() => GalviZaGuiMonitor.rtfTerminal.Lines.Length) >= 250);
+            }
+            finally
+            {
+                Ui.Do(() => { GalviZaGuiMonitor.cbUnlimitedTextBox.Checked = false; GalviZaGuiMonitor.rtfTerminal.Clear(); });
+            }
+        }
+
+        [Fact]
         public void DemoAddsThreeNodesWithChartsThenStepsRssiAndBattery()
         {
             App.RemoveAllNodes();

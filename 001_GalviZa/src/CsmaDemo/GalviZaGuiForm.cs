@@ -798,6 +798,11 @@ namespace GalviZa.CsmaDemo
             }
             withinTmrPollHub_Tick = true;
 
+            if (GalviZaGuiMonitor.monitorExtensionsVisible && !GalviZaGuiMonitor.cbUnlimitedTextBox.Checked)
+            {
+                GalviZaGuiMonitor.limitRichTextBox(this);
+            }
+
             if (this.nestedTimerDetected > 0)
             {
                 lblLearningScheme.Text = "Nesting prevented in tmrPollHub_Tick() : " + nestedTimerDetected + " times";

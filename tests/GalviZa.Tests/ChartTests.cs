@@ -69,12 +69,13 @@ namespace GalviZa.Tests
             Assert.Equal(10, Ui.Get(() => RssiBarChartInWinForm.getBarCount()));
             Assert.Equal(918.715663, Ui.Get(() => chart.ViewXY.BarSeries[9].Values[0].Location), 6);
 
-            bool refused = true;
-            Ui.Start(() => refused = !RssiBarChartInWinForm.updateRssiFormAfterTextEntry(form, 915985000, 917198628, 303407, 4, true));
+            bool? accepted = null;
+            Ui.Start(() => accepted = RssiBarChartInWinForm.updateRssiFormAfterTextEntry(form, 915985000, 917198628, 303407, 4, true));
             Assert.Contains("Not Enough Channels", Ui.CloseMessageBox());
+            Ui.WaitFor(() => accepted.HasValue, "the entry to return after its message box");
             Ui.Do(() =>
             {
-                Assert.True(refused);
+                Assert.False(accepted.Value);
                 Assert.Equal(10, RssiBarChartInWinForm.getBarCount());
 
                 bool painted = false;

@@ -136,7 +136,7 @@ namespace GalviZa.Tests
                 Ui.Start(() => Ui.Find<Button>(App.Control("groupBox2"), "Apply").PerformClick());
                 Assert.Contains("Frequency out of range", Ui.CloseMessageBox());
                 Assert.Equal(11, App.Hub.registerRead(96));
-                Assert.True(Ui.Get(() => ((System.Windows.Forms.Timer)Ui.Field(App.Form, "tmrPollHub")).Enabled));
+                Ui.WaitFor(() => ((System.Windows.Forms.Timer)Ui.Field(App.Form, "tmrPollHub")).Enabled, "polling to restart after the refused frequency");
             }
             finally
             {

@@ -270,10 +270,10 @@ namespace GalviZa.LightningChart
                 int howWide = Size.Width; //poorly named bc relative to attached parent monitor maynnot be full left right height;
 
 
-                int x = resolution.Width - howWide;
+                int x = resolution.Right - howWide;
                 // Uses the shared row counter, then advances it. Rows cycle 0, 1, 2, 0; for
-                // example, a 220 px tall window goes at y = 0, 220, 440.
-                int y = howTall * howWinformsFallOriginally++;
+                // example, a 220 px tall window goes 0, 220, 440 below the working area's top.
+                int y = resolution.Top + howTall * howWinformsFallOriginally++;
 
                 howWinformsFallOriginally %= 3; //3 relates to how many windows open in this function alone
                

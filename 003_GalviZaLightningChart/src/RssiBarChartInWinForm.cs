@@ -109,6 +109,7 @@ namespace GalviZa.LightningChart
             int barCount = nrChans;
           
             m_chart.ViewXY.BarSeries.Clear();
+            axisX1.CustomTicks.Clear();
 
             for (int j = 0; j < barCount; j++)
             {
@@ -127,8 +128,8 @@ namespace GalviZa.LightningChart
                 // stopFreqD is used only for the axis range; bar positions come from startFreqD
                 // stepped by chanWidth, nrChans times.
                 startFreqD = startFreqD + chanWidth;
-                // One tick with no label is added for each bar; CustomTicks is not cleared, so
-                // ticks from earlier calls stay on the axis.
+                // One tick with no label is added for each bar; the ticks of earlier calls were
+                // cleared with their bars.
                 axisX1.CustomTicks.Add(new CustomAxisTick(axisX1, newdatasource[0].Location, ""));
 
                 if (showValues)

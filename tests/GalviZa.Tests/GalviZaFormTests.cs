@@ -88,6 +88,17 @@ namespace GalviZa.Tests
             Assert.Equal("72", Ui.Get(() => chart.Controls["hrGroupBox"].Controls["hrValueLabel"].Text));
             Ui.WaitFor(() => Ui.ChartControl(chart).ViewXY.YAxes[0].Maximum > 0.84, "the Y axis to centre on the samples", 30000);
             Assert.Equal(0.75, Ui.Get(() => Ui.ChartControl(chart).ViewXY.YAxes[0].Minimum), 4);
+
+            // A second click keeps the one pair of readouts and the chart where it was.
+            System.Drawing.Point chartAt = Ui.Get(() => Ui.ChartControl(chart).Location);
+            OpenChart(box);
+            Assert.Single(Ui.Get(() => chart.Controls.Find("SpO2GroupBox", false)));
+            Assert.Equal(chartAt, Ui.Get(() => Ui.ChartControl(chart).Location));
+
+            // With the chart closed, later PulseOx frames are still taken.
+            Ui.Do(() => chart.Close());
+            App.Connect(App.Frames(100, App.Stream(4, 5, k => App.PulseOx(0.8f, 97, 72), 100)));
+            Ui.WaitFor(() => App.Hub.totalPacketsBySrc[4] == 5, "the PulseOx frames after the chart closed");
         }
 
         [Fact]
@@ -107,6 +118,7 @@ namespace GalviZa.Tests
             byte[] good = App.Acc(1, 1, 1);
             App.Connect(App.Frames(100,
                 App.Frame(0, 10, good),
+                App.Frame(5, 10, good),
                 App.Frame(0, 11, good, type: 5),
                 App.Frame(0, 12, good.Take(30).ToArray()),
                 App.Frame(0, 13, good, dlen: 255),
@@ -118,7 +130,8 @@ namespace GalviZa.Tests
             Assert.Contains("snhError in Type field!  (5)", reported);
             Assert.Contains("Not Expected Value in Payload Length field!  (30)", reported);
             Assert.Contains("Greater than Max allowed in Payload Length field!  (255)", reported);
-            // 10 then 14 is one break; the repeated 14 is skipped, so 15 follows in order.
+            // Source 5 is past the inventory and dropped. 10 then 14 is one break; the repeated 14
+            // is skipped, so 15 follows in order.
             Assert.Equal(1, App.Hub.seqBreakBySrc[0]);
         }
 
@@ -137,6 +150,11 @@ namespace GalviZa.Tests
                 Assert.Contains("Frequency out of range", Ui.CloseMessageBox());
                 Assert.Equal(11, App.Hub.registerRead(96));
                 Ui.WaitFor(() => ((System.Windows.Forms.Timer)Ui.Field(App.Form, "tmrPollHub")).Enabled, "polling to restart after the refused frequency");
+
+                Ui.Do(() => App.Control("txtOperFreq").Text = "abc");
+                Ui.Start(() => Ui.Find<Button>(App.Control("groupBox2"), "Apply").PerformClick());
+                Assert.Contains("Frequency out of range", Ui.CloseMessageBox());
+                Ui.WaitFor(() => ((System.Windows.Forms.Timer)Ui.Field(App.Form, "tmrPollHub")).Enabled, "polling to restart after a frequency that is no number");
             }
             finally
             {
@@ -160,15 +178,17 @@ namespace GalviZa.Tests
             App.Connect(App.Frames(0));
         }
 
+        /// <summary>Confirms the file dialog on the path, or cancels it for null.</summary>
         private static void FileDialog(string path)
         {
             Form dialog = null;
             Ui.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, "the file dialog");
             Ui.Do(() =>
             {
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path ?? "";
+                dialog.Controls.OfType<Button>().First(b => path == null ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open").PerformClick();
             });
+            Ui.WaitFor(() => !dialog.Visible, "the file dialog to close");
         }
 
         [Fact]
@@ -199,6 +219,28 @@ namespace GalviZa.Tests
             FileDialog(hubFile);
             Ui.WaitFor(() => ud("udHubEepromHubId").Value == 0xB2, "the hub record to load");
             Assert.Equal(new decimal[] { 0x12, 0x34, 0xA1 }, Ui.Get(() => new[] { ud("udNodeEepromNetId").Value, ud("udNodeEepromHubId").Value, ud("udHubEepromNetId").Value }));
+
+            // A cancelled save writes nothing, though the dialog keeps the last file name.
+            string[] nodeRecord = File.ReadAllLines(nodeFile), hubRecord = File.ReadAllLines(hubFile);
+            Ui.Do(() => { ud("udNodeId").Value = 0x57; ud("udHubEepromHubId").Value = 0xB3; });
+            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Save").PerformClick());
+            FileDialog(null);
+            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Save").PerformClick());
+            FileDialog(null);
+            Assert.Equal(nodeRecord, File.ReadAllLines(nodeFile));
+            Assert.Equal(hubRecord, File.ReadAllLines(hubFile));
+
+            // An empty or malformed file is refused with a message and the IDs stay.
+            string emptyFile = Path.Combine(App.Dir, "empty.eep"), badFile = Path.Combine(App.Dir, "bad.eep");
+            File.WriteAllText(emptyFile, "");
+            File.WriteAllText(badFile, ":0C0000005355454501ZZB2000102030464");
+            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Load").PerformClick());
+            FileDialog(emptyFile);
+            Assert.Contains("holds no node EEPROM record", Ui.CloseMessageBox());
+            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Load").PerformClick());
+            FileDialog(badFile);
+            Assert.Contains("holds no hub EEPROM record", Ui.CloseMessageBox());
+            Assert.Equal(new decimal[] { 0x57, 0xB3 }, Ui.Get(() => new[] { ud("udNodeId").Value, ud("udHubEepromHubId").Value }));
             Ui.Do(() => eeprom.Close());
         }
         [Fact]
@@ -246,12 +288,15 @@ namespace GalviZa.Tests
         public void InventoryOffersOnlyNodeTypesNotYetAdded()
         {
             Discover("Accelerometer #1", 0);
+            // Every slot holding source 0, as in the all-zero map, still takes its item out once.
+            int[] addOrder = (int[])GalviZaInventory.addOrderToNodeSrcArray.Clone();
+            Array.Clear(GalviZaInventory.addOrderToNodeSrcArray, 0, addOrder.Length);
             Ui.Start(() => Ui.Call(App.Form, "addInventoryNode", GalviZaInventory.ADD_MANUALLY_FROM_LIST));
             Form inventory = null;
             Ui.WaitFor(() => (inventory = Application.OpenForms.OfType<GalviZaInventory>().FirstOrDefault(f => f.Visible)) != null, "the inventory dialog");
             ListBox list = Ui.Get(() => inventory.Controls.OfType<ListBox>().First());
             Assert.Equal(new[] { "Accelerometer #2", "Accelerometer #3", "ECG", "PulseOx" }, Ui.Get(() => list.Items.Cast<string>().ToArray()));
-            Ui.Do(() => { list.SelectedIndex = 2; Ui.Find<Button>(inventory, "Add Sensor").PerformClick(); });
+            Ui.Do(() => { addOrder.CopyTo(GalviZaInventory.addOrderToNodeSrcArray, 0); list.SelectedIndex = 2; Ui.Find<Button>(inventory, "Add Sensor").PerformClick(); });
             App.WaitBox("ECG");
 
             foreach (string name in new[] { "Accelerometer #2", "Accelerometer #3", "PulseOx" })
@@ -263,6 +308,15 @@ namespace GalviZa.Tests
             Assert.Contains("No more items left to add.", Ui.CloseMessageBox());
             Ui.WaitFor(() => !Application.OpenForms.OfType<GalviZaInventory>().Any(f => f.Visible), "the empty inventory to close");
             Assert.Equal(5, App.Boxes().Length);
+            // The empty list is painted with no item (index -1).
+            Ui.Do(() =>
+            {
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(100, 20))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    Ui.Call(inventory, "listBoxNodesAvailable_DrawItem", list, new DrawItemEventArgs(g, list.Font, new System.Drawing.Rectangle(0, 0, 100, 20), -1, DrawItemState.None));
+                }
+            });
         }
 
         [Fact]
@@ -272,6 +326,16 @@ namespace GalviZa.Tests
             Control nodes = Ui.Get(() => App.Control("gpAllNodes"));
             Assert.Equal(Ui.Get(() => App.Form.ClientSize.Width - 2 * nodes.Left), Ui.Get(() => nodes.Width));
             Ui.Do(() => App.Form.Width -= 200);
+        }
+
+        [Fact]
+        public void FrameChecksumIsCrc16CcittAndLeavesTheFrameAsItWas()
+        {
+            HubApi hub = new HubApi();
+            hub.Crc16Ccitt(HubApi.InitialCrcValue.NonZero1);
+            byte[] frame = System.Text.Encoding.ASCII.GetBytes("123456789");
+            Assert.Equal(0x29B1, hub.ComputeChecksum(ref frame, frame.Length));
+            Assert.Equal("123456789", System.Text.Encoding.ASCII.GetString(frame));
         }
 
         [Fact]

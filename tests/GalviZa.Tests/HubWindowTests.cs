@@ -41,7 +41,7 @@ namespace GalviZa.Tests
                 Assert.Equal("HUB100 Registers", Ui.Get(() => form.Text));
                 string[][] rows = Rows(form);
                 Assert.Equal(new[] { "RF_CTL7", "SYNTH_CH_MDIV", "SYNTH_CH_ADIV", "VCO_CTL" }, rows.Select(r => r[2]));
-                Assert.Equal(new[] { "96", "SYNTH", "SYNTH_CH_ADIV", "R/W", "8", "00000101", App.Hub.registerRead(96).ToString("X2") }, rows[2].Take(7));
+                Assert.Equal(new[] { "96", "SYNTH", "SYNTH_CH_ADIV", "byte", "8", "00000101", App.Hub.registerRead(96).ToString("X2") }, rows[2].Take(7));
 
                 Assert.Null(Write(form, "SYNTH_CH_ADIV", "0C"));
                 Assert.Equal(12, App.Hub.registerRead(96));
@@ -59,14 +59,14 @@ namespace GalviZa.Tests
         {
             string dir = Path.Combine(App.Dir, "registers");
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "ZL70251Registers.txt"), "#7@STATUS@RX_STATE@R@8@-@00000000@Receiver state#95@SYNTH@SYNTH_CH_MDIV@R/W@8@-@10110100@M divider");
+            File.WriteAllText(Path.Combine(dir, "ZL70251Registers.txt"), "#7@STATUS@RX_STATE@bit@1@R@00000000@Receiver state#95@SYNTH@SYNTH_CH_MDIV@byte@8@R/W@10110100@M divider");
             string home = Environment.CurrentDirectory;
             Form form = null;
             try
             {
                 Environment.CurrentDirectory = dir;
                 form = Ui.Get(() => { Form f = new RegistersForm(App.Hub); f.Show(); return f; });
-                Assert.Equal(new[] { "R", "R/W" }, Rows(form).Select(r => r[3]));
+                Assert.Equal(new[] { "bit", "byte" }, Rows(form).Select(r => r[3]));
                 int before = App.Hub.registerRead(7);
                 Assert.Contains("not writable", Write(form, "RX_STATE", "01"));
                 Assert.Equal(before, App.Hub.registerRead(7));

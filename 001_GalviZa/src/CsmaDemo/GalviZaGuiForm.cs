@@ -310,7 +310,7 @@ namespace GalviZa.CsmaDemo
                                     rectForCustomCloseNonButton.Y,
                                     rectForCustomCloseNonButton.Width,
                                     rectForCustomCloseNonButton.Height);
-            g.DrawImage(PlusImage, rect);
+            using (Image plusImage = PlusImage) g.DrawImage(plusImage, rect);
         }
 
         public void groupEventHandler_Paint(object sender, PaintEventArgs e)
@@ -672,9 +672,9 @@ namespace GalviZa.CsmaDemo
                 arrLcPopupWinForm[newIdx].StartPosition = FormStartPosition.Manual;
                 arrLcPopupWinForm[newIdx].Show();
 
-                // Source 4 gets extra SpO2 and HR readouts. Each non-GroupBox control is shifted
-                // right by 100 px to make room on the left.
-                if (newIdx == 4)
+                // Source 4 gets extra SpO2 and HR readouts, once per window. Each non-GroupBox
+                // control is shifted right by 100 px to make room on the left.
+                if (newIdx == 4 && !arrLcPopupWinForm[newIdx].Controls.ContainsKey("SpO2GroupBox"))
                 {
                     Size origPanelSize;
                     Point spo2AdditionLocn = new Point(0, 0);
@@ -1015,7 +1015,7 @@ namespace GalviZa.CsmaDemo
 
                         GalviZaGuiMonitor.ifMonitorConWants(0x10000u);
 
-                        if (tagOfNodeSrc >= galvizaConstants.maxNodeCnt)
+                        if (tagOfNodeSrc > galvizaConstants.LAST_LEGAL_NODE_TYPE)
                         {
                             GalviZaGuiMonitor.ifMonitorConWants(0x10u);
                         }
@@ -1117,7 +1117,7 @@ namespace GalviZa.CsmaDemo
                                             // for PulseOx need to update the number fields with the sample# from HubApi.cs
                                             if (tagOfNodeSrc == 4)
                                             {
-                                                if (arrLcPopupWinForm[tagOfNodeSrc] != null)
+                                                if (lcExistsAndNotDisposed(tagOfNodeSrc))
                                                 {
                                                     // These lookups rely on the SpO2 and HR boxes that
                                                     // addDatDisplayWinformGivenAddOrderIdx adds for
@@ -1546,9 +1546,13 @@ namespace GalviZa.CsmaDemo
             {
                 whichLabel.BackColor = gnrRssiGoodColor;
             }
-            else
+            else if (newRssi >= gnrRssiMarginalThreshold)
             {
                 whichLabel.BackColor = gnrRssiMarginalColor;
+            }
+            else
+            {
+                whichLabel.BackColor = gnrRssiBadColor;
             }
         }
 
@@ -1610,7 +1614,7 @@ namespace GalviZa.CsmaDemo
             else if (newRssi == LINK_FORCE_LOST)
             {
                 nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrConnectionValIdxWithinGrp].Text = "****" + idxIsSrcAndCurrSeqHex;
-                nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrConnectionValIdxWithinGrp].BackColor = Color.White;
+                nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrConnectionValIdxWithinGrp].BackColor = gnrClrLinkLost;
                 nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrHubRssiValIdxWithinGrp].Text = "****" + idxIsSrcAndCurrSeqHex;
                 nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrHubRssiValIdxWithinGrp].BackColor = Color.White;
                 nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrNodeRssiValIdxWithinGrp].Text = "****" + idxIsSrcAndCurrSeqHex;
@@ -2077,10 +2081,8 @@ namespace GalviZa.CsmaDemo
             int fmax_min = 100000000;
 
             tmrPollHub.Enabled = false;
-            userFreq = decimal.Parse(txtOperFreq.Text);
-            // Only 779–965 MHz is accepted. A non-numeric entry throws in decimal.Parse before
-            // this check, with polling already stopped.
-            if ((userFreq < 779) || (userFreq > 965))
+            // Only 779–965 MHz is accepted; a non-numeric entry is refused the same way.
+            if (!decimal.TryParse(txtOperFreq.Text, out userFreq) || (userFreq < 779) || (userFreq > 965))
             {
                 MessageBox.Show("Frequency out of range, must be between 779 and 965 MHz.");
                 tmrPollHub.Enabled = true;

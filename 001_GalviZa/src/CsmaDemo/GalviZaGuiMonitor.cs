@@ -305,6 +305,10 @@ namespace GalviZa.CsmaDemo
                 {
                     Console.WriteLine("Exception Occurred :{0},{1}", objException.Message, objException.StackTrace.ToString());
                 }// catch
+                finally
+                {
+                    if (p != null) p.Dispose();
+                }// finally
             }// else do nothing at least for now
 
         }

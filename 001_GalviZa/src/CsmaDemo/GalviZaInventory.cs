@@ -123,7 +123,11 @@ namespace GalviZa.CsmaDemo
                 for (int j = 0; j < addOrderToNodeSrcArray.Length; j++)
                 {
                     if (i == addOrderToNodeSrcArray[j])
+                    {
+                        // each position is removed once, however often the map holds it
                         this.listBoxNodesAvailable.Items.Remove(this.listBoxNodesAvailable.Items[i]);
+                        break;
+                    }
                 }
 
             }
@@ -174,6 +178,7 @@ namespace GalviZa.CsmaDemo
         private void listBoxNodesAvailable_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
+            if (e.Index < 0) return;	// an empty list is painted with no item
             Brush myBrush = Brushes.Black;
             String theWord = ((ListBox)sender).Items[e.Index].ToString();
             int theColor = GalviZaInventory.stringToNodeColor(theWord);

@@ -183,7 +183,7 @@ namespace GalviZa.CsmaDemo
         /// <summary>
         /// Table-driven CRC-16 with the 0x1021 polynomial, processed MSB first. Crc16Ccitt must run
         /// first, because otherwise the table is all zeros and the result just shifts the initial
-        /// value. howMany must not exceed bytes.Length.
+        /// value. howMany must not exceed bytes.Length; the bytes are only read.
         /// </summary>
         public ushort ComputeChecksum(ref byte[] bytes, int howMany)
         {
@@ -192,9 +192,6 @@ namespace GalviZa.CsmaDemo
             for (int i = 0; i < howMany; ++i)
             {
                 checksum = (ushort)((checksum << 8) ^ table[((checksum >> 8) ^ (0xff & bytes[i]))]);
-                // Each input byte is overwritten with 0x55 after it is processed, so the caller's
-                // buffer is altered; that is why it is passed by ref.
-                bytes[i] = 0x55;
             }
 
             return checksum;

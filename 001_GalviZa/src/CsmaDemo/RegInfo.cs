@@ -20,17 +20,15 @@ namespace GalviZa.CsmaDemo
             public String Description; //!< Description of the register.
             public REG_INFO(String[] fields) // Constructor
             {
-                // Field 5 is never read; fields 6 and 7 must exist or the constructor throws
-                // IndexOutOfRangeException, so every line needs at least eight '@'-separated
-                // fields.
+                // Fields 5, 6 and 7 must exist or the constructor throws IndexOutOfRangeException,
+                // so every line needs at least eight '@'-separated fields.
                 Addr = Int32.Parse(fields[0]);
                 Category = fields[1];
                 Name = fields[2];
                 Type = fields[3];
-                // Access flags come from the Type field (index 3), so a type string containing "R"
-                // or "W" also sets read or write.
-                read = fields[3].Contains("R");
-                write = fields[3].Contains("W");
+                // Access flags come from the access field (index 5), such as "R" or "R/W".
+                read = fields[5].Contains("R");
+                write = fields[5].Contains("W");
                 Bits = Int32.Parse(fields[4]);
                 ResetVal = fields[6];
                 Description = fields[7];

@@ -32,9 +32,9 @@ namespace GalviZa.CsmaDemoGui
             sfdEepromData.FilterIndex = 1;
             sfdEepromData.RestoreDirectory = true;
 
-            sfdEepromData.ShowDialog();
-            // Cancelling the dialog leaves the file name empty, which ends the save without
-            // writing.
+            // Cancelling the dialog ends the save without writing, even though the dialog keeps
+            // the file name of an earlier save.
+            if (sfdEepromData.ShowDialog() != DialogResult.OK) return;
             if (sfdEepromData.FileName.ToString() == "") return;
 
             eepromFileWriter = new StreamWriter(sfdEepromData.FileName);
@@ -74,10 +74,9 @@ namespace GalviZa.CsmaDemoGui
             ofdEepromData.Filter = "eep files (*.eep)|*.eep|All files (*.*)|*.*";
             ofdEepromData.FilterIndex = 1;
             ofdEepromData.RestoreDirectory = true;
-            ofdEepromData.ShowDialog();
-            // Only a missing file is caught; a short or malformed file makes Substring or Parse
-            // throw.
-            if (ofdEepromData.FileName.ToString() != "")
+            // Cancelling the dialog loads nothing. A missing file, or one too short or not hex
+            // where the IDs are read, is reported and leaves the IDs as they are.
+            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName.ToString() != "")
             {                
                 try
                 {
@@ -88,17 +87,24 @@ namespace GalviZa.CsmaDemoGui
                     MessageBox.Show("The register description file " + ofdEepromData.FileName + " was not found.");
                     return;
                 }
-                /* Remove first character. Should be ':' */
-                rawText = rawText.Remove(0,1);
+                try
+                {
+                    /* Remove first character. Should be ':' */
+                    rawText = rawText.Remove(0,1);
 
-                // Splitting on ':' leaves the first record in element 0, and the end-of-file
-                // record follows in a later element.
-                splitLines = rawText.Split(delimiterChar);
+                    // Splitting on ':' leaves the first record in element 0, and the end-of-file
+                    // record follows in a later element.
+                    splitLines = rawText.Split(delimiterChar);
 
-                /* Data is in row 1 */
-                udNodeEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
-                udNodeEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
-                udNodeId.Value = (Decimal)int.Parse(splitLines[0].Substring(22, 2), System.Globalization.NumberStyles.HexNumber);
+                    /* Data is in row 1 */
+                    udNodeEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
+                    udNodeEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
+                    udNodeId.Value = (Decimal)int.Parse(splitLines[0].Substring(22, 2), System.Globalization.NumberStyles.HexNumber);
+                }
+                catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is FormatException)
+                {
+                    MessageBox.Show("The file " + ofdEepromData.FileName + " holds no node EEPROM record.");
+                }
             }
         }
         #endregion
@@ -113,7 +119,7 @@ namespace GalviZa.CsmaDemoGui
             sfdEepromData.FilterIndex = 1;
             sfdEepromData.RestoreDirectory = true;
 
-            sfdEepromData.ShowDialog();
+            if (sfdEepromData.ShowDialog() != DialogResult.OK) return;
             if (sfdEepromData.FileName.ToString() == "") return;
 
             eepromFileWriter = new StreamWriter(sfdEepromData.FileName);
@@ -146,8 +152,7 @@ namespace GalviZa.CsmaDemoGui
             ofdEepromData.Filter = "eep files (*.eep)|*.eep|All files (*.*)|*.*";
             ofdEepromData.FilterIndex = 1;
             ofdEepromData.RestoreDirectory = true;
-            ofdEepromData.ShowDialog();
-            if (ofdEepromData.FileName.ToString() != "")
+            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName.ToString() != "")
             {
                 try
                 {
@@ -158,14 +163,21 @@ namespace GalviZa.CsmaDemoGui
                     MessageBox.Show("The register description file " + ofdEepromData.FileName + " was not found.");
                     return;
                 }
-                /* Remove first character. Should be ':' */
-                rawText = rawText.Remove(0, 1);
+                try
+                {
+                    /* Remove first character. Should be ':' */
+                    rawText = rawText.Remove(0, 1);
 
-                splitLines = rawText.Split(delimiterChar);
+                    splitLines = rawText.Split(delimiterChar);
 
-                /* Data is in row 1 */
-                udHubEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
-                udHubEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
+                    /* Data is in row 1 */
+                    udHubEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
+                    udHubEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
+                }
+                catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is FormatException)
+                {
+                    MessageBox.Show("The file " + ofdEepromData.FileName + " holds no hub EEPROM record.");
+                }
             }
         }
 

@@ -197,25 +197,26 @@ namespace GalviZa.Tests
             Ui.Click(App.Control("groupBox2"), "EEPROM");
             Form eeprom = Ui.OpenForms().First(f => f.Text == "EEPROM Utility");
             Func<string, NumericUpDown> ud = name => (NumericUpDown)eeprom.Controls.Find(name, true)[0];
+            Action<string, string> press = (group, button) => Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find(group, true)[0], button).PerformClick());
             string nodeFile = Path.Combine(App.Dir, "node.eep"), hubFile = Path.Combine(App.Dir, "hub.eep");
 
             Ui.Do(() => { ud("udNodeEepromNetId").Value = 0x12; ud("udNodeEepromHubId").Value = 0x34; ud("udNodeId").Value = 0x56; });
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Save").PerformClick());
+            press("grpNodeEeprom", "Save");
             FileDialog(nodeFile);
             Ui.WaitFor(() => File.Exists(nodeFile) && File.ReadAllText(nodeFile).Contains(":00000001FF"), "the node record");
             Assert.Equal(new[] { ":08000000535545450112345629", ":00000001FF" }, File.ReadAllLines(nodeFile));
 
             Ui.Do(() => { ud("udHubEepromNetId").Value = 0xA1; ud("udHubEepromHubId").Value = 0xB2; });
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Save").PerformClick());
+            press("grpHubEeprom", "Save");
             FileDialog(hubFile);
             Ui.WaitFor(() => File.Exists(hubFile) && File.ReadAllText(hubFile).Contains(":00000001FF"), "the hub record");
             Assert.Equal(":0C00000053554545" + "01A1B200" + "01020304" + "64", File.ReadAllLines(hubFile)[0]);
 
             Ui.Do(() => { ud("udNodeEepromNetId").Value = 0; ud("udNodeEepromHubId").Value = 0; ud("udNodeId").Value = 0; ud("udHubEepromNetId").Value = 0; ud("udHubEepromHubId").Value = 0; });
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Load").PerformClick());
+            press("grpNodeEeprom", "Load");
             FileDialog(nodeFile);
             Ui.WaitFor(() => ud("udNodeId").Value == 0x56, "the node record to load");
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Load").PerformClick());
+            press("grpHubEeprom", "Load");
             FileDialog(hubFile);
             Ui.WaitFor(() => ud("udHubEepromHubId").Value == 0xB2, "the hub record to load");
             Assert.Equal(new decimal[] { 0x12, 0x34, 0xA1 }, Ui.Get(() => new[] { ud("udNodeEepromNetId").Value, ud("udNodeEepromHubId").Value, ud("udHubEepromNetId").Value }));
@@ -223,9 +224,9 @@ namespace GalviZa.Tests
             // A cancelled save writes nothing, though the dialog keeps the last file name.
             string[] nodeRecord = File.ReadAllLines(nodeFile), hubRecord = File.ReadAllLines(hubFile);
             Ui.Do(() => { ud("udNodeId").Value = 0x57; ud("udHubEepromHubId").Value = 0xB3; });
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Save").PerformClick());
+            press("grpNodeEeprom", "Save");
             FileDialog(null);
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Save").PerformClick());
+            press("grpHubEeprom", "Save");
             FileDialog(null);
             Assert.Equal(nodeRecord, File.ReadAllLines(nodeFile));
             Assert.Equal(hubRecord, File.ReadAllLines(hubFile));
@@ -234,10 +235,10 @@ namespace GalviZa.Tests
             string emptyFile = Path.Combine(App.Dir, "empty.eep"), badFile = Path.Combine(App.Dir, "bad.eep");
             File.WriteAllText(emptyFile, "");
             File.WriteAllText(badFile, ":0C0000005355454501ZZB2000102030464");
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpNodeEeprom", true)[0], "Load").PerformClick());
+            press("grpNodeEeprom", "Load");
             FileDialog(emptyFile);
             Assert.Contains("holds no node EEPROM record", Ui.CloseMessageBox());
-            Ui.Start(() => Ui.Find<Button>(eeprom.Controls.Find("grpHubEeprom", true)[0], "Load").PerformClick());
+            press("grpHubEeprom", "Load");
             FileDialog(badFile);
             Assert.Contains("holds no hub EEPROM record", Ui.CloseMessageBox());
             Assert.Equal(new decimal[] { 0x57, 0xB3 }, Ui.Get(() => new[] { ud("udNodeId").Value, ud("udHubEepromHubId").Value }));

@@ -171,9 +171,13 @@ namespace GalviZa.Tests
             Thread.Sleep(300);
             Assert.False(Ui.MessageBoxOpen());
 
-            string err = "";
-            Ui.Do(() => App.Hub.close(ref err));
-            Ui.Start(() => Ui.Find<Button>(App.Control("groupBox2"), "Cal All").PerformClick());
+            // The hub closes in the same UI turn as the click, so no poll tick reopens it between.
+            Ui.Start(() =>
+            {
+                string err = "";
+                App.Hub.close(ref err);
+                Ui.Find<Button>(App.Control("groupBox2"), "Cal All").PerformClick();
+            });
             Assert.Contains("Calibration All failed", Ui.CloseMessageBox());
             App.Connect(App.Frames(0));
         }

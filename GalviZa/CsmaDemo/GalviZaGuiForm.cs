@@ -348,7 +348,7 @@ namespace GalviZa.CsmaDemo
                         break;
                     }
                 }
-                GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
                 // delIdx is -1 if the sender is not found, and that would throw here. The group
                 // box must still be in nodeGroupBoxesInAddOrder.
                 int delSrc = GalviZaInventory.addOrderToNodeSrcArray[delIdx];
@@ -388,8 +388,8 @@ namespace GalviZa.CsmaDemo
                 }
             }
 
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
             panel1.AutoScroll = true;
             nodeGroupBoxesInAddOrder[GalviZaInventory.addOrderIdxOfGroupToBeAdded] = new GroupBox();
@@ -429,12 +429,12 @@ namespace GalviZa.CsmaDemo
                 gbxSerialNbrWithinColumn = (GalviZaInventory.addOrderIdxOfGroupToBeAdded - 1) / highestNodeFittingWidthOfGroupBox;
             }
 
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
             nodeXY.X = gnrNodeXSpacing * gbxSerialNbrWithinRow + gnrXleftGutter;
             nodeXY.Y = gnrYtopGutter + (gnrNodeSize.Height + gnrYtopGutter) * gbxSerialNbrWithinColumn;
 
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
             int newGBWrightEdge = nodeXY.X + gnrNodeSize.Width + gnrXleftGutter;
             int ptFutureXdispWidth = panel1.DisplayRectangle.Width;
@@ -461,7 +461,7 @@ namespace GalviZa.CsmaDemo
             nodeXY.X = gnrNodeXSpacing * gbxSerialNbrWithinRow + gnrXleftGutter;
             nodeXY.Y = gnrYtopGutter + (gnrNodeSize.Height + gnrYtopGutter) * gbxSerialNbrWithinColumn;
 
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
             nodeGroupBoxesInAddOrder[GalviZaInventory.addOrderIdxOfGroupToBeAdded].Location = nodeXY;
             nodeGroupBoxesInAddOrder[GalviZaInventory.addOrderIdxOfGroupToBeAdded].Size = new Size(gnrNodeSize.Width, gnrNodeSize.Height);
@@ -494,7 +494,7 @@ namespace GalviZa.CsmaDemo
                 }
                 else
                 {
-                    GalviZaGuiMonitor.ifMonitorConWants(0x10u);
+                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B04);
                 }
             }
             // Make each control visible by itself
@@ -812,13 +812,13 @@ namespace GalviZa.CsmaDemo
             string errMsg = "";
             if (hubApi.initialized == false)
             {
-                if (GalviZaGuiMonitor.ifMonitorConWants(0x20000u))
+                if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B17))
                 {
                     f8rtf = GalviZaGuiMonitor.rtfTerminal;
                 }
                 hubSearchTryCount++;
 
-                GalviZaGuiMonitor.ifMonitorConWants(0x80000000u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
                 int initStatus = hubApi.init(HubApi.INIT_ERR_AND_CONNECT, ref errMsg);
                 if (initStatus < 0)
                 {
@@ -829,7 +829,7 @@ namespace GalviZa.CsmaDemo
                         btnCalAll.Enabled = false;
 
                         reportedHubApiInitErr = true;
-                        GalviZaGuiMonitor.ifMonitorConWants(0x80000000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
 
                         txtOpState.Text = "Searching for Hub";
                         txtOpState.BackColor = Color.Red;
@@ -878,7 +878,7 @@ namespace GalviZa.CsmaDemo
             // The tick-to-tick time gap feeds deTrainDataOneNode, which works out how many queued
             // samples to draw this tick.
             pollTickDeltaTimeUS = Util.Util.qpcDelta(pollTickNowTimeUs, ref baseTimeForPollUniformity, ref lastTimeForPollUniformity);
-            GalviZaGuiMonitor.ifMonitorConWants(0x4000000u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B26);
 
             double nowTime = pollTickNowTimeUs;
             for (int j = 0; j < galvizaConstants.maxNodeCnt; j++)
@@ -887,12 +887,12 @@ namespace GalviZa.CsmaDemo
                 // microseconds at which the FAIR or LOST display should be replaced with stars.
                 if (linkOneShotEndsInSrcOrder[j] != -1)
                 {
-                    GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                     if (nowTime > linkOneShotEndsInSrcOrder[j])
                     {
                         linkOneShotEndsInSrcOrder[j] = -1; // turn off this timer
                         updateConnectionNodeN( (int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_STARS);
-                        GalviZaGuiMonitor.ifMonitorConWants(0x2000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                     }
                 }
                 // test for overdue packets
@@ -901,7 +901,7 @@ namespace GalviZa.CsmaDemo
                     double timeDelta = nowTime - hubApi.nextPacketOverdueTimeUsBySrc[j];
                     if (timeDelta > 0) {
 
-                        GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
 
                         // The LOST test comes before the FAIR test, so a gap past both limits
                         // reports LOST. Each report holds on screen for 0.5 s (0.5e6 µs) through
@@ -911,7 +911,7 @@ namespace GalviZa.CsmaDemo
                             if (GalviZaInventory.nodeSrcToAddOrderArray[j] != -1)
                             {
                                 updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_LOST);
-                                GalviZaGuiMonitor.ifMonitorConWants(0x2000u);
+                                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                                 linkOneShotEndsInSrcOrder[j] = nowTime + (.5 * 1e6); // half a second's worth of time starting now
                             }
                         }
@@ -921,7 +921,7 @@ namespace GalviZa.CsmaDemo
                             if (GalviZaInventory.nodeSrcToAddOrderArray[j] != -1)
                             {
                                 updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_FAIR);
-                                GalviZaGuiMonitor.ifMonitorConWants(0x2000u);
+                                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                                 linkOneShotEndsInSrcOrder[j] = nowTime + (.5 * 1e6); // half a second's worth of time starting now
                             }
                         }
@@ -939,7 +939,7 @@ namespace GalviZa.CsmaDemo
                 byte tagOfNodeSrc = 0;
                 pollTickNowTimeUs = Util.Util.qpcUs();
                 Util.Util.qpcDelta(pollTickNowTimeUs, ref baseTimeForMultiplePacketsWithinOneTick, ref lastTimeForMultiplePacketsWithinOneTick);
-                GalviZaGuiMonitor.ifMonitorConWants(0x8000000u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B27);
                 int pollStatus = hubApi.sendHubGetDataAndManageReply(f8rtf);
                 if (pollStatus < 0)
                 {
@@ -997,11 +997,11 @@ namespace GalviZa.CsmaDemo
                     if (hubApi.managedReturnedDataFromHub.dataLength == 0)
                     {
                         //  no need to do any update, just return to caller
-                        if (!GalviZaGuiMonitor.ifMonitorConWants(0x1000000u))
+                        if (!GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B24))
                         {
-                            GalviZaGuiMonitor.ifMonitorConWants(0x2000000u);
+                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B25);
                         }
-                        GalviZaGuiMonitor.ifMonitorConWants(0x800000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B23);
                         withinTmrPollHub_Tick = false;
                         return;
                     }
@@ -1009,15 +1009,15 @@ namespace GalviZa.CsmaDemo
                     {
                         localDropNextPacket = false;
                         howManyPolls++;
-                        GalviZaGuiMonitor.ifMonitorConWants(0x80000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B19);
                         seqLast = hubApi.managedReturnedDataFromHub.FRseqnum;
-                        GalviZaGuiMonitor.ifMonitorConWants(0x40000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B18);
 
-                        GalviZaGuiMonitor.ifMonitorConWants(0x10000u);
+                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B16);
 
                         if (tagOfNodeSrc > galvizaConstants.LAST_LEGAL_NODE_TYPE)
                         {
-                            GalviZaGuiMonitor.ifMonitorConWants(0x10u);
+                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B04);
                         }
                         else
                         {
@@ -1039,14 +1039,14 @@ namespace GalviZa.CsmaDemo
                                 // before touching sequence or overdue state.
                                 if (hubApi.managedReturnedDataFromHub.FRtype != 13)
                                 {
-                                    GalviZaGuiMonitor.ifMonitorConWants(0x4u);
+                                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B02);
                                     localDropNextPacket = true;
                                 }
                                 else
                                 {
                                     if (hubApi.managedReturnedDataFromHub.dataLength != galvizaConstants.nodePacketSize[tagOfNodeSrc])
                                     {
-                                        GalviZaGuiMonitor.ifMonitorConWants(0x4u);
+                                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B02);
                                         localDropNextPacket = true;
                                     }
                                     else
@@ -1058,14 +1058,14 @@ namespace GalviZa.CsmaDemo
                                         byte prevSeqNum;
                                         byte expectedNextSeqNum;
 
-                                        GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                                        GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                                         if (hubApi.arrivalTimeUsBySrc[tagOfNodeSrc] == 0)
                                         {
-                                            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                                         }
                                         else
                                         {
-                                            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                                         }
                                         hubApi.arrivalTimeUsBySrc[tagOfNodeSrc] = nowTimeCumulative;
 
@@ -1077,7 +1077,7 @@ namespace GalviZa.CsmaDemo
 
                                             hubApi.previousSeqNums[tagOfNodeSrc] = seqLast;
                                             hubApi.nodeSeqNumberingStarted[tagOfNodeSrc] = true;
-                                            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                                         }
                                         else
                                         {
@@ -1088,7 +1088,7 @@ namespace GalviZa.CsmaDemo
                                                 // second add.
                                                 if ((tmrDiscoveredNewSrc.Enabled == true) || (tmrCompleteAddNode.Enabled == true))
                                                 {
-                                                    GalviZaGuiMonitor.ifMonitorConWants(0x80u);
+                                                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B07);
                                                     localDropNextPacket = true;
                                                     continue;
                                                 }
@@ -1101,7 +1101,7 @@ namespace GalviZa.CsmaDemo
                                                 txtOpState.Text = "****";
                                                 txtOpState.BackColor = Color.White;
 
-                                                GalviZaGuiMonitor.ifMonitorConWants(0x80u);
+                                                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B07);
                                                 nodeSrcDiscoveredToAdd = tagOfNodeSrc;
                                                 tmrDiscoveredNewSrc.Enabled = true;
                                                 withinTmrPollHub_Tick = false;
@@ -1110,7 +1110,7 @@ namespace GalviZa.CsmaDemo
                                             int battInAdcCounts = hubApi.managedReturnedDataFromHub.FRbatt;
                                             updateBattNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], battInAdcCounts);
                                             byte newNodeRssi = hubApi.managedReturnedDataFromHub.FRnodeRSSI;
-                                            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+                                            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
                                             updateNodeRssiNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], newNodeRssi);
                                             updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], newNodeRssi);
 
@@ -1141,7 +1141,7 @@ namespace GalviZa.CsmaDemo
                                             if (seqLast == prevSeqNum)
                                             {
                                                 // repeated sequence number: skip this packet
-                                                GalviZaGuiMonitor.ifMonitorConWants(0x200000u);
+                                                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B21);
                                                 continue;
                                             }
 
@@ -1155,7 +1155,7 @@ namespace GalviZa.CsmaDemo
                                                 {
                                                     GalviZaGuiMonitor.lblseqBreakBySrcArr[tagOfNodeSrc].Text = hubApi.seqBreakBySrc[tagOfNodeSrc].ToString();
                                                 }
-                                                GalviZaGuiMonitor.ifMonitorConWants(0x200000u);
+                                                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B21);
                                                 hubApi.previousSeqNums[nodeSrcInt] = seqLast;
                                             }
                                             hubApi.previousSeqNums[nodeSrcInt] = seqLast;
@@ -1269,8 +1269,8 @@ namespace GalviZa.CsmaDemo
                 }  // got USB data respond OK
                 else
                 {
-                    GalviZaGuiMonitor.ifMonitorConWants(0x100000u);
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x100000u))
+                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B20);
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B20))
                     {
                         GalviZaGuiMonitor.rtfTerminal.SelectionStart = GalviZaGuiMonitor.rtfTerminal.Text.Length;
                         GalviZaGuiMonitor.rtfTerminal.ScrollToCaret();
@@ -1296,7 +1296,7 @@ namespace GalviZa.CsmaDemo
                             GalviZaGuiMonitor.lblmQdepthArr[tagOfNodeSrc].Text = queuesX[tagOfNodeSrc].Count.ToString();
                         }
                     }
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x100u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B08))
                     {
                         GalviZaGuiMonitor.rtfTerminal.SelectionStart = GalviZaGuiMonitor.rtfTerminal.Text.Length;
                         GalviZaGuiMonitor.rtfTerminal.ScrollToCaret();
@@ -1450,33 +1450,33 @@ namespace GalviZa.CsmaDemo
             // The take is capped at the queue depth so Dequeue never runs on an empty queue.
             if (localCount < packetMulitplierCountSamples)
             {
-                GalviZaGuiMonitor.ifMonitorConWants(0x400u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B10);
                 packetMulitplierCountSamples = localCount;
                 extraSamples = 0;
             }
 
             if (nodeIdxIsSrcByte == GalviZaGuiMonitor.gMonitorFilterOnlyThisNode)
             {
-                if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                 {
                     string t1 = "";
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + "timeSampleCount[" + nodeIdxIsSrcByte.ToString() + "]= " + timeSampleCount[nodeIdxIsSrcByte].ToString(); }
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + " sampleBasedTimelineThisNode= " + sampleBasedTimelineThisNode.ToString("N1"); }
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + " pcTimeline= " + pcTimelineThisNode[nodeIdxIsSrcByte].ToString("N1"); }
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + " (pc-sample)= " + (pcTimelineThisNode[nodeIdxIsSrcByte] - sampleBasedTimelineThisNode).ToString("N1"); }
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + " mqCt= " + localCount.ToString(); }
 
-                    if (GalviZaGuiMonitor.ifMonitorConWants(0x200u))
+                    if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
                     { t1 = t1 + " takeNsamples= " + packetMulitplierCountSamples.ToString(); }
                 }
             }
@@ -1567,7 +1567,7 @@ namespace GalviZa.CsmaDemo
             newBatt = (double)battAdcCounts;
             // Dividing by 384.836 gives volts. For example, 1270 counts gives 3.30 V.
             newBatt /= 384.836; // ADC counts to volts
-            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
             nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrBattValIdxWithinGrp].Text = newBatt.ToString("N2");
         }
 
@@ -1593,7 +1593,7 @@ namespace GalviZa.CsmaDemo
             string idxIsSrcAndCurrSeqHex = " ";
             if (GalviZaGuiMonitor.cbEnableBreak != null)
             { if (GalviZaGuiMonitor.cbEnableBreak.Checked == true) { GalviZaGuiMonitor.cbEnableBreak.Checked = false; } }
-            GalviZaGuiMonitor.ifMonitorConWants(0x1000u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
 
             if (newRssi == LINK_FORCE_STARS)
             {
@@ -1637,10 +1637,10 @@ namespace GalviZa.CsmaDemo
                 // overwrite the held status.
                 if (linkOneShotEndsInSrcOrder[(int)GalviZaInventory.addOrderToNodeSrcArray[nodeInAddOrder]] != -1)
                 {
-                    GalviZaGuiMonitor.ifMonitorConWants(0x2000u);
+                    GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                     return; // leave the state where the LOST or FAIR is being displayed
                 }
-                GalviZaGuiMonitor.ifMonitorConWants(0x2000u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                 Label newLbl = ((Label)nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrConnectionValIdxWithinGrp]);
                 updateLabelColorOnlyGnrRssi(ref newLbl, newRssi);
                 if (newRssi >= gnrRssiGoodThreshold)
@@ -1675,7 +1675,7 @@ namespace GalviZa.CsmaDemo
 
         void reportSnhError(string typeOfSnhError)
         {
-            if (GalviZaGuiMonitor.ifMonitorConWants(0x20u))
+            if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B05))
             {
                 lblLearningScheme.Text += typeOfSnhError;
                 lblLearningScheme.Visible = true;
@@ -1688,17 +1688,17 @@ namespace GalviZa.CsmaDemo
             // Reads and discards hub data until a reply comes back with zero length.
             do
             {
-                GalviZaGuiMonitor.ifMonitorConWants(0x80000000u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
                 RichTextBox f8rtf = null;
-                if (GalviZaGuiMonitor.ifMonitorConWants(0x80000000u))
+                if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31))
                 {
                     f8rtf = GalviZaGuiMonitor.rtfTerminal;
                 }
 
                 hubApi.sendHubGetDataAndManageReply(f8rtf);
-                GalviZaGuiMonitor.ifMonitorConWants(0x80000000u);
+                GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
             } while (hubApi.managedReturnedDataFromHub.dataLength != 0);
-            GalviZaGuiMonitor.ifMonitorConWants(0x80000000u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
         }
 
         void GalviZaGuiForm_Shown(object sender, System.EventArgs e)
@@ -1737,9 +1737,9 @@ namespace GalviZa.CsmaDemo
             gpNodeInst3.Visible = false;
             cbEnableBreak.Visible = false;
             lblClickToShowTerminal.ForeColor = lblClickToShowTerminal.BackColor;
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
-            if (GalviZaGuiMonitor.ifMonitorConWants(0x2u))
+            if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B01))
             {
                 restoreNodesLastSession();
             }
@@ -1762,7 +1762,7 @@ namespace GalviZa.CsmaDemo
             // and only its width changed.
             int deltaYSize = origAllNodesBoxSize.Height - gpAllNodes.Size.Height;
 
-            GalviZaGuiMonitor.ifMonitorConWants(0x40u);
+            GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
             // do the actual resize
 
             gpAllNodes.Size = origAllNodesBoxSize;

@@ -775,7 +775,7 @@ namespace GalviZa.CsmaDemo
         {
             // Walks the checkboxes from i=31 (bit B00) back to i=0 (bit B31), so checkbox i shows
             // bit 31-i.
-            uint win = 0x00000001;
+            uint win = CON_DEF_OFF_B00;
             for (int i = 31; i >= 0; i--)
             {
                 if ((gMonitorItemsRequestedSet & win) != 0)

@@ -674,7 +674,7 @@ namespace GalviZa.CsmaDemo
 
                 // Source 4 gets extra SpO2 and HR readouts, once per window. Each non-GroupBox
                 // control is shifted right by 100 px to make room on the left.
-                if (newIdx == 4 && !arrLcPopupWinForm[newIdx].Controls.ContainsKey("SpO2GroupBox"))
+                if (newIdx == galvizaConstants.NODE_IS_PULSEOX && !arrLcPopupWinForm[newIdx].Controls.ContainsKey("SpO2GroupBox"))
                 {
                     Size origPanelSize;
                     Point spo2AdditionLocn = new Point(0, 0);
@@ -912,7 +912,7 @@ namespace GalviZa.CsmaDemo
                             {
                                 updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_LOST);
                                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
-                                linkOneShotEndsInSrcOrder[j] = nowTime + (.5 * 1e6); // half a second's worth of time starting now
+                                linkOneShotEndsInSrcOrder[j] = nowTime + galvizaConstants.ONE_SHOT_TIME_US; // half a second's worth of time starting now
                             }
                         }
                         else if (timeDelta > galvizaConstants.reportStatusFairTime[j])
@@ -922,7 +922,7 @@ namespace GalviZa.CsmaDemo
                             {
                                 updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_FAIR);
                                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
-                                linkOneShotEndsInSrcOrder[j] = nowTime + (.5 * 1e6); // half a second's worth of time starting now
+                                linkOneShotEndsInSrcOrder[j] = nowTime + galvizaConstants.ONE_SHOT_TIME_US; // half a second's worth of time starting now
                             }
                         }
                     }
@@ -964,7 +964,7 @@ namespace GalviZa.CsmaDemo
                         // and MDIV=180 give 2965 * 303407 = 899,601,755 Hz. This is shown as
                         // "899.601" MHz, using the first six digits, which assumes a nine-digit
                         // value.
-                        int opFreq = (adiv * 17 + mdiv * 16) * 303407;
+                        int opFreq = (adiv * 17 + mdiv * 16) * HubApi.CHAN_WIDTH;
                         txtOperFreq.Text = opFreq.ToString().Substring(0,3) + "." + opFreq.ToString().Substring(3,3);
                         radStart = true;
                     }
@@ -1037,7 +1037,7 @@ namespace GalviZa.CsmaDemo
                                 // Only type 13 frames are parsed as samples. Any other type, or a
                                 // length that does not match this node's packet size, is dropped
                                 // before touching sequence or overdue state.
-                                if (hubApi.managedReturnedDataFromHub.FRtype != 13)
+                                if (hubApi.managedReturnedDataFromHub.FRtype != galvizaConstants.DATA_TYPE)
                                 {
                                     GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B02);
                                     localDropNextPacket = true;
@@ -1115,7 +1115,7 @@ namespace GalviZa.CsmaDemo
                                             updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], newNodeRssi);
 
                                             // for PulseOx need to update the number fields with the sample# from HubApi.cs
-                                            if (tagOfNodeSrc == 4)
+                                            if (tagOfNodeSrc == galvizaConstants.NODE_IS_PULSEOX)
                                             {
                                                 if (lcExistsAndNotDisposed(tagOfNodeSrc))
                                                 {
@@ -1310,7 +1310,7 @@ namespace GalviZa.CsmaDemo
             int detrainSrc;
             // Sources 0–4 are handled by hand here, matching the five-element timeline, count and
             // queue arrays. Sources at or above 5 are never drawn through smoothing.
-            for (detrainSrc=0; detrainSrc <= 4; detrainSrc++)
+            for (detrainSrc=0; detrainSrc <= galvizaConstants.LAST_LEGAL_NODE_TYPE; detrainSrc++)
             {
                 if (arrDetrainStartedInSrcOrder[detrainSrc] != true)
                 {
@@ -1525,7 +1525,7 @@ namespace GalviZa.CsmaDemo
         {
             // Raw node RSSI becomes dBm as (raw - 11)*2 - 92. For example, raw 20 gives -74 dBm,
             // and raw 0 gives -114 dBm.
-            newRssi = ((newRssi - 11) * 2 - 92);
+            newRssi = ((newRssi - 11) * 2 - HubApi.RSSI_TO_DB);
             // -118 dBm comes from raw 9. It is shown as stars rather than a reading.
             if (newRssi == -118)
             {
@@ -1623,11 +1623,11 @@ namespace GalviZa.CsmaDemo
                 nodeGroupBoxesInAddOrder[nodeInAddOrder].Controls[gnrBattValIdxWithinGrp].BackColor = Color.White;
 
                 // clear the SpO2 and HR readouts
-                if (lcExistsAndNotDisposed(4) && (nodeGroupBoxesInAddOrder[nodeInAddOrder].Text == "PulseOx"))
+                if (lcExistsAndNotDisposed(galvizaConstants.NODE_IS_PULSEOX) && (nodeGroupBoxesInAddOrder[nodeInAddOrder].Text == "PulseOx"))
                 {
-                    Label spo2UpdateLabel = (Label)arrLcPopupWinForm[4].Controls["SpO2GroupBox"].Controls["spo2ValueLabel"];
+                    Label spo2UpdateLabel = (Label)arrLcPopupWinForm[galvizaConstants.NODE_IS_PULSEOX].Controls["SpO2GroupBox"].Controls["spo2ValueLabel"];
                     spo2UpdateLabel.Text = "**" ;
-                    Label hrUpdateLabel = (Label)arrLcPopupWinForm[4].Controls["hrGroupBox"].Controls["hrValueLabel"];
+                    Label hrUpdateLabel = (Label)arrLcPopupWinForm[galvizaConstants.NODE_IS_PULSEOX].Controls["hrGroupBox"].Controls["hrValueLabel"];
                     hrUpdateLabel.Text = "**";
                 }
             }
@@ -1795,7 +1795,7 @@ namespace GalviZa.CsmaDemo
             // Per-node counters and queues are reset for indexes 0–4 only, matching the
             // five-element arrays.
             GalviZaGuiMonitor.rtfTerminal.Text = "";
-            for (int i = 0; i <= 4; i++)
+            for (int i = 0; i <= galvizaConstants.LAST_LEGAL_NODE_TYPE; i++)
             {
                 arrDetrainStartedInSrcOrder[i] = false;
                 pcTimelineThisNode[i] = 0;
@@ -2091,15 +2091,15 @@ namespace GalviZa.CsmaDemo
             userFreq = userFreq*1000000;
             // The requested Hz is rounded to the nearest whole multiple of 303407, and the shown
             // value is that multiple times 303407.
-            newFreq = decimal.Round(userFreq/303407,0);
-            operFreq = (int)(newFreq * 303407);
+            newFreq = decimal.Round(userFreq/HubApi.CHAN_WIDTH,0);
+            operFreq = (int)(newFreq * HubApi.CHAN_WIDTH);
             txtOperFreq.Text = operFreq.ToString().Substring(0,3) + "." + operFreq.ToString().Substring(3,3);
 
             radioConfig.chanSpecs.misc = 0;
             // The divider count N is split as N = ADIV*17 + MDIV*16, with ADIV held in 5..20. For
             // example, N = 2965 gives ADIV = ((2960 % 16) + 5) = 5 and MDIV = (2965 - 85)/16 =
             // 180.
-            radioConfig.chanSpecs.synthChADiv = (byte)(((newFreq - 5) % 16) + 5);
+            radioConfig.chanSpecs.synthChADiv = (byte)(((newFreq - HubApi.SYNTH_Q) % 16) + HubApi.SYNTH_Q);
             radioConfig.chanSpecs.synthChMDiv = (byte)((newFreq - radioConfig.chanSpecs.synthChADiv * 17) / 16);
 
             // At or below 795 MHz the low VCO range bit is set in ADIV, and misc comes from the
@@ -2139,7 +2139,7 @@ namespace GalviZa.CsmaDemo
                 // For odd bands, bit 0x20 is set along with band/2. Even bands use band/2 alone.
                 if ((band % 2) > 0)
                 {
-                    radioConfig.chanSpecs.misc = (byte)(0x20 | (band / 2));
+                    radioConfig.chanSpecs.misc = (byte)(galvizaConstants.HALF_BAND | (band / 2));
                 }
                 else
                 {

@@ -456,7 +456,7 @@ namespace GalviZa.CsmaDemo
             lblMonitorMask.Text = "Monitor Print Mask = 0x" + GalviZaGuiMonitor.gMonitorItemsRequestedSet.ToString("X0");
 
 
-            for (i = 0; i <= 4; i++)
+            for (i = 0; i <= galvizaConstants.LAST_LEGAL_NODE_TYPE; i++)
             {
                 lblTotalPacketsTitleArr[i] = new Label();
                 lblTotalPacketsTitleArr[i].Location = new System.Drawing.Point(25, cSize.Height + 100 + (i * 15) );

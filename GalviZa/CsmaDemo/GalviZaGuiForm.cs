@@ -133,7 +133,7 @@ namespace GalviZa.CsmaDemo
 
             this.Size = new Size(632, 408);
 
-            tmrPollHub.Interval = (int)galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
+            tmrPollHub.Interval = galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
             hubApi.resetAllOverduePacketTimers();
             tmrPollHub.Enabled = true;
         }
@@ -166,23 +166,23 @@ namespace GalviZa.CsmaDemo
                     {
                         // "-86 dBm" parses to -86, which becomes the good threshold. Its text is
                         // then cleared, so gpNodeInst1 cannot be read again this way.
-                        if (((Label)c).Text.Contains("dBm"))
+                        if (c.Text.Contains("dBm"))
                         {
                             if (gnrRssiGoodThreshold == 0)
                             {
-                                gnrRssiGoodThreshold = parseInt(((Label)c).Text);
-                                gnrRssiGoodColor = ((Label)c).BackColor;
+                                gnrRssiGoodThreshold = parseInt(c.Text);
+                                gnrRssiGoodColor = c.BackColor;
                             }
-                            ((Label)c).Text = "****"; // clear out any default
+                            c.Text = "****"; // clear out any default
                         }
-                        if (((Label)c).Text.Contains("Good"))
+                        if (c.Text.Contains("Good"))
                         {
-                            gnrClrLinkGood = ((Label)c).BackColor;
-                            ((Label)c).Text = "****"; // clear out any default
+                            gnrClrLinkGood = c.BackColor;
+                            c.Text = "****"; // clear out any default
                         }
-                        if (((Label)c).Text.Contains("50%"))
+                        if (c.Text.Contains("50%"))
                         {
-                            ((Label)c).Text = "****"; // clear out any default
+                            c.Text = "****"; // clear out any default
                         }
                     }
                 }
@@ -190,17 +190,17 @@ namespace GalviZa.CsmaDemo
                 {
                     if (c is Label)
                     {
-                        if (((Label)c).Text.Contains("dBm"))
+                        if (c.Text.Contains("dBm"))
                         {
                             if (gnrRssiMarginalThreshold == 0)
                             {
-                                gnrRssiMarginalThreshold = parseInt(((Label)c).Text);
-                                gnrRssiMarginalColor = ((Label)c).BackColor;
+                                gnrRssiMarginalThreshold = parseInt(c.Text);
+                                gnrRssiMarginalColor = c.BackColor;
                             }
                         }
-                        if (((Label)c).Text.Contains("Fair"))
+                        if (c.Text.Contains("Fair"))
                         {
-                            gnrClrLinkFair = ((Label)c).BackColor;
+                            gnrClrLinkFair = c.BackColor;
                         }
                     }
                 }
@@ -208,15 +208,15 @@ namespace GalviZa.CsmaDemo
                 {
                     if (c is Label)
                     {
-                        if (((Label)c).Text.Contains("dBm"))
+                        if (c.Text.Contains("dBm"))
                         {
-                            gnrRssiBadColor = ((Label)c).BackColor;
+                            gnrRssiBadColor = c.BackColor;
                         }
                         // The stars test matches labels that still hold "****" in gpNodeInst3's
                         // design. In gpNodeInst1, learning has already cleared such text.
-                        if (((Label)c).Text.Contains("****"))
+                        if (c.Text.Contains("****"))
                         {
-                            gnrClrLinkLost = ((Label)c).BackColor;
+                            gnrClrLinkLost = c.BackColor;
                         }
                     }
                 }
@@ -226,12 +226,12 @@ namespace GalviZa.CsmaDemo
                 {
                     if (batt is Label)
                     {
-                        if (((Label)batt).Text.Contains("%"))
+                        if (batt.Text.Contains("%"))
                         {
                             if (gnrBattGoodThreshold == 0)
                             {
-                                gnrBattGoodThreshold = parseInt(((Label)batt).Text);
-                                gnrBattGoodColor = ((Label)batt).BackColor;
+                                gnrBattGoodThreshold = parseInt(batt.Text);
+                                gnrBattGoodColor = batt.BackColor;
                             }
                         }
                     }
@@ -240,12 +240,12 @@ namespace GalviZa.CsmaDemo
                 {
                     if (batt is Label)
                     {
-                        if (((Label)batt).Text.Contains("%"))
+                        if (batt.Text.Contains("%"))
                         {
                             if (gnrBattMarginalThreshold == 0)
                             {
-                                gnrBattMarginalThreshold = parseInt(((Label)batt).Text);
-                                gnrBattMarginalColor = ((Label)batt).BackColor;
+                                gnrBattMarginalThreshold = parseInt(batt.Text);
+                                gnrBattMarginalColor = batt.BackColor;
                             }
                         }
                     }
@@ -254,12 +254,12 @@ namespace GalviZa.CsmaDemo
                 {
                     if (batt is Label)
                     {
-                        if (((Label)batt).Text.Contains("%"))
+                        if (batt.Text.Contains("%"))
                         {
                             if (gnrBattBadThreshold == 0)
                             {
-                                gnrBattBadThreshold = parseInt(((Label)batt).Text);
-                                gnrBattBadColor = ((Label)batt).BackColor;
+                                gnrBattBadThreshold = parseInt(batt.Text);
+                                gnrBattBadColor = batt.BackColor;
                             }
                         }
                     }
@@ -272,7 +272,7 @@ namespace GalviZa.CsmaDemo
                     {
                         // Everything but the node panel sets the smallest Y, and the space from
                         // there to the client bottom is what must remain below the node boxes.
-                        if (!((GroupBox)c).Text.Contains("Node Configuration and Status"))
+                        if (!c.Text.Contains("Node Configuration and Status"))
                         {
                             if (gnrHighestY > c.Location.Y)
                             {
@@ -476,17 +476,17 @@ namespace GalviZa.CsmaDemo
                 if (c is Label)
                 {
                     Label l = new Label();
-                    l.Text = ((Label)c).Text;
-                    l.Size = ((Label)c).Size;
-                    l.Location = ((Label)c).Location;
+                    l.Text = c.Text;
+                    l.Size = c.Size;
+                    l.Location = c.Location;
                     nodeGroupBoxesInAddOrder[GalviZaInventory.addOrderIdxOfGroupToBeAdded].Controls.Add(l);
                 }
                 else if (c is Button)
                 {
                     Button b = new Button();
-                    b.Text = ((Button)c).Text;
-                    b.Size = ((Button)c).Size;
-                    b.Location = ((Button)c).Location;
+                    b.Text = c.Text;
+                    b.Size = c.Size;
+                    b.Location = c.Location;
                     Color clr = Color.White;
                     b.BackColor = clr;
                     b.Click+= new EventHandler(btnDatDispNodeInst1_Click);
@@ -587,7 +587,7 @@ namespace GalviZa.CsmaDemo
                     nodeSrc = Convert.ToByte(nodeIdxStr);
                     if (nodeSrc != 99)
                     {
-                        addInventoryNode((byte)nodeSrc);
+                        addInventoryNode(nodeSrc);
                         if ((nodeStatusNBits & 1) != 0)
                         {
                             // Charts are reopened by the count of restored nodes, since
@@ -856,7 +856,7 @@ namespace GalviZa.CsmaDemo
 
                     // Once the hub is up, polling switches to the subsequent interval.
                     // freshConnectToHub switches it back to the initial interval.
-                    tmrPollHub.Interval = (int)galvizaConstants.TMRPOLLHUB_SUBSEQUENT_TIMER_TICKS_MS;
+                    tmrPollHub.Interval = galvizaConstants.TMRPOLLHUB_SUBSEQUENT_TIMER_TICKS_MS;
                     initForEstablishCommWithHub();
 
                     txtOpState.Text = "Listening for Data";
@@ -891,7 +891,7 @@ namespace GalviZa.CsmaDemo
                     if (nowTime > linkOneShotEndsInSrcOrder[j])
                     {
                         linkOneShotEndsInSrcOrder[j] = -1; // turn off this timer
-                        updateConnectionNodeN( (int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_STARS);
+                        updateConnectionNodeN( GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_STARS);
                         GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                     }
                 }
@@ -910,7 +910,7 @@ namespace GalviZa.CsmaDemo
                         {  // LOST
                             if (GalviZaInventory.nodeSrcToAddOrderArray[j] != -1)
                             {
-                                updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_LOST);
+                                updateConnectionNodeN(GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_LOST);
                                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                                 linkOneShotEndsInSrcOrder[j] = nowTime + galvizaConstants.ONE_SHOT_TIME_US; // half a second's worth of time starting now
                             }
@@ -920,7 +920,7 @@ namespace GalviZa.CsmaDemo
                             // FAIR
                             if (GalviZaInventory.nodeSrcToAddOrderArray[j] != -1)
                             {
-                                updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_FAIR);
+                                updateConnectionNodeN(GalviZaInventory.nodeSrcToAddOrderArray[j], LINK_FORCE_FAIR);
                                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                                 linkOneShotEndsInSrcOrder[j] = nowTime + galvizaConstants.ONE_SHOT_TIME_US; // half a second's worth of time starting now
                             }
@@ -951,7 +951,7 @@ namespace GalviZa.CsmaDemo
                     MessageBox.Show("Failed to get data from hub.");
                     hubApi.resetAllOverduePacketTimers();
                     tmrPollHub.Enabled = true;
-                    tmrPollHub.Interval = (int)galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
+                    tmrPollHub.Interval = galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
                 }
                 else
                 {
@@ -1108,11 +1108,11 @@ namespace GalviZa.CsmaDemo
                                                 return;
                                             }
                                             int battInAdcCounts = hubApi.managedReturnedDataFromHub.FRbatt;
-                                            updateBattNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], battInAdcCounts);
+                                            updateBattNodeN(GalviZaInventory.nodeSrcToAddOrderArray[tagOfNodeSrc], battInAdcCounts);
                                             byte newNodeRssi = hubApi.managedReturnedDataFromHub.FRnodeRSSI;
                                             GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
-                                            updateNodeRssiNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], newNodeRssi);
-                                            updateConnectionNodeN((int)GalviZaInventory.nodeSrcToAddOrderArray[(int)tagOfNodeSrc], newNodeRssi);
+                                            updateNodeRssiNodeN(GalviZaInventory.nodeSrcToAddOrderArray[tagOfNodeSrc], newNodeRssi);
+                                            updateConnectionNodeN(GalviZaInventory.nodeSrcToAddOrderArray[tagOfNodeSrc], newNodeRssi);
 
                                             // for PulseOx need to update the number fields with the sample# from HubApi.cs
                                             if (tagOfNodeSrc == galvizaConstants.NODE_IS_PULSEOX)
@@ -1412,7 +1412,7 @@ namespace GalviZa.CsmaDemo
         {
             double xVal, yVal, zVal;
             int localCount = 0;
-            localCount = Convert.ToInt32(queuesX[nodeIdxIsSrcByte].Count);
+            localCount = queuesX[nodeIdxIsSrcByte].Count;
             if (arrDetrainStartedInSrcOrder[nodeIdxIsSrcByte] == false)
             {
                 // Draining waits until catchupDepth samples have built up. That buffer absorbs
@@ -1488,7 +1488,7 @@ namespace GalviZa.CsmaDemo
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    xVal = (double)queuesX[nodeIdxIsSrcByte].Dequeue();
+                    xVal = queuesX[nodeIdxIsSrcByte].Dequeue();
                     newDataX[j] = xVal;
                 }
             }
@@ -1496,7 +1496,7 @@ namespace GalviZa.CsmaDemo
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    yVal = (double)queuesY[nodeIdxIsSrcByte].Dequeue();
+                    yVal = queuesY[nodeIdxIsSrcByte].Dequeue();
                     newDataY[j] = yVal;
                 }
             }
@@ -1504,7 +1504,7 @@ namespace GalviZa.CsmaDemo
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    zVal = (double)queuesZ[nodeIdxIsSrcByte].Dequeue();
+                    zVal = queuesZ[nodeIdxIsSrcByte].Dequeue();
                     newDataZ[j] = zVal;
                 }
             }
@@ -1564,7 +1564,7 @@ namespace GalviZa.CsmaDemo
         void updateBattNodeN(int nodeInAddOrder, int battAdcCounts)
         {
             double newBatt;
-            newBatt = (double)battAdcCounts;
+            newBatt = battAdcCounts;
             // Dividing by 384.836 gives volts. For example, 1270 counts gives 3.30 V.
             newBatt /= 384.836; // ADC counts to volts
             GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B12);
@@ -1635,7 +1635,7 @@ namespace GalviZa.CsmaDemo
             {
                 // While a FAIR or LOST one-shot is running for this source, live RSSI must not
                 // overwrite the held status.
-                if (linkOneShotEndsInSrcOrder[(int)GalviZaInventory.addOrderToNodeSrcArray[nodeInAddOrder]] != -1)
+                if (linkOneShotEndsInSrcOrder[GalviZaInventory.addOrderToNodeSrcArray[nodeInAddOrder]] != -1)
                 {
                     GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B13);
                     return; // leave the state where the LOST or FAIR is being displayed
@@ -1774,7 +1774,7 @@ namespace GalviZa.CsmaDemo
             {
                 if (c is GroupBox)
                 {
-                    if (((GroupBox)c).Text.Contains("Node") == false)
+                    if (c.Text.Contains("Node") == false)
                     {
                         origGroupBoxLocation = c.Location;
                         origGroupBoxLocation.Y += deltaYSize;
@@ -1869,7 +1869,7 @@ namespace GalviZa.CsmaDemo
             // enabling and queue resets.
             if (hubApi.initialized == true) { hubApi.close(ref errMsg); }
             reportedHubApiInitErr = false;
-            tmrPollHub.Interval = (int)galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
+            tmrPollHub.Interval = galvizaConstants.TMRPOLLHUB_INITIAL_TIMER_TICKS_MS;
             hubApi.resetAllOverduePacketTimers();
             tmrPollHub.Enabled = true;
             txtOpState.Text = "Initializing..";
@@ -1990,7 +1990,7 @@ namespace GalviZa.CsmaDemo
             {
                 if (c is TextBox)
                 {
-                    ((TextBox)c).BackColor = clr;
+                    c.BackColor = clr;
                 }
                 else
                 {

@@ -35,7 +35,7 @@ namespace GalviZa.CsmaDemoGui
             // Cancelling the dialog ends the save without writing, even though the dialog keeps
             // the file name of an earlier save.
             if (sfdEepromData.ShowDialog() != DialogResult.OK) return;
-            if (sfdEepromData.FileName.ToString() == "") return;
+            if (sfdEepromData.FileName == "") return;
 
             eepromFileWriter = new StreamWriter(sfdEepromData.FileName);
             eepromFileWriter.AutoFlush = true;
@@ -76,7 +76,7 @@ namespace GalviZa.CsmaDemoGui
             ofdEepromData.RestoreDirectory = true;
             // Cancelling the dialog loads nothing. A missing file, or one too short or not hex
             // where the IDs are read, is reported and leaves the IDs as they are.
-            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName.ToString() != "")
+            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName != "")
             {                
                 try
                 {
@@ -97,9 +97,9 @@ namespace GalviZa.CsmaDemoGui
                     splitLines = rawText.Split(delimiterChar);
 
                     /* Data is in row 1 */
-                    udNodeEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
-                    udNodeEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
-                    udNodeId.Value = (Decimal)int.Parse(splitLines[0].Substring(22, 2), System.Globalization.NumberStyles.HexNumber);
+                    udNodeEepromNetId.Value = int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
+                    udNodeEepromHubId.Value = int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
+                    udNodeId.Value = int.Parse(splitLines[0].Substring(22, 2), System.Globalization.NumberStyles.HexNumber);
                 }
                 catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is FormatException)
                 {
@@ -120,7 +120,7 @@ namespace GalviZa.CsmaDemoGui
             sfdEepromData.RestoreDirectory = true;
 
             if (sfdEepromData.ShowDialog() != DialogResult.OK) return;
-            if (sfdEepromData.FileName.ToString() == "") return;
+            if (sfdEepromData.FileName == "") return;
 
             eepromFileWriter = new StreamWriter(sfdEepromData.FileName);
             eepromFileWriter.AutoFlush = true;
@@ -152,7 +152,7 @@ namespace GalviZa.CsmaDemoGui
             ofdEepromData.Filter = "eep files (*.eep)|*.eep|All files (*.*)|*.*";
             ofdEepromData.FilterIndex = 1;
             ofdEepromData.RestoreDirectory = true;
-            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName.ToString() != "")
+            if (ofdEepromData.ShowDialog() == DialogResult.OK && ofdEepromData.FileName != "")
             {
                 try
                 {
@@ -171,8 +171,8 @@ namespace GalviZa.CsmaDemoGui
                     splitLines = rawText.Split(delimiterChar);
 
                     /* Data is in row 1 */
-                    udHubEepromNetId.Value = (Decimal)int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
-                    udHubEepromHubId.Value = (Decimal)int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
+                    udHubEepromNetId.Value = int.Parse(splitLines[0].Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
+                    udHubEepromHubId.Value = int.Parse(splitLines[0].Substring(20, 2), System.Globalization.NumberStyles.HexNumber);
                 }
                 catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is FormatException)
                 {

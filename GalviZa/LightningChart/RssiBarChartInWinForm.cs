@@ -25,11 +25,11 @@ namespace GalviZa.LightningChart
 
 
             m_chart.BeginUpdate();
-            ((Control)m_chart).Parent = (Control)formToAddTo;
-            ((Control)m_chart).Name = "Bars chart";
+            m_chart.Parent = formToAddTo;
+            m_chart.Name = "Bars chart";
             m_chart.Title.Text = "RSSI Sniff";
             // Dock the chart to the client area of the Form.
-            ((Control)m_chart).Dock = DockStyle.Top;
+            m_chart.Dock = DockStyle.Top;
 
             // The chart height stops 20 pixels above the topmost label the caller passes in, so
             // the chart does not cover that label.
@@ -124,7 +124,7 @@ namespace GalviZa.LightningChart
                 // Placeholder level from a sine squared, always between 20 and 40, inside the 0 to
                 // 50 Y range. Example: j = 0 gives 20.
                 newdatasource[0].Value = (argg*argg) * 20 + 20;
-                newdatasource[0].Location = startFreqD / (double)(1000000);
+                newdatasource[0].Location = startFreqD / 1000000;
                 // stopFreqD is used only for the axis range; bar positions come from startFreqD
                 // stepped by chanWidth, nrChans times.
                 startFreqD = startFreqD + chanWidth;
@@ -243,8 +243,8 @@ namespace GalviZa.LightningChart
         public static void resizeLcBarChartHeight(int passedHeight)
         {
        
-            ((Control)m_chart).Size = new System.Drawing.Size(((Control)m_chart).Size.Width, ((Control)m_chart).Size.Height);
-            ((Control)m_chart).Size = new System.Drawing.Size(((Control)m_chart).Size.Width, passedHeight);
+            m_chart.Size = new System.Drawing.Size(m_chart.Size.Width, m_chart.Size.Height);
+            m_chart.Size = new System.Drawing.Size(m_chart.Size.Width, passedHeight);
         }
         /// <summary>
         /// Splits the available width among the bars, with 5 pixels of gap per bar. Example: 800 px

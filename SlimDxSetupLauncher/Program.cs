@@ -6,10 +6,6 @@ using System.Threading;
 namespace SlimDxSetupLauncher {
 	class Program {
 		static void Main(string[] args) {
-			string argLine = "";
-			foreach (string s in args)
-				argLine += s + " ";
-
 			int pidToTerminate = 0;
 			// The first argument is the process id to wait for. If it is missing or not a number,
 			// the id stays 0 and the wait is skipped.

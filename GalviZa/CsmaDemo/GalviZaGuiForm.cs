@@ -296,10 +296,8 @@ namespace GalviZa.CsmaDemo
         {
             get
             {
-                Assembly ezGuiAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-                Stream closeImageStream = ezGuiAssembly.GetManifestResourceStream("GalviZa.CsmaDemoGui.Resources.plus.bmp");
-                Image closeImage = System.Drawing.Image.FromStream(closeImageStream);
-                return closeImage;
+                Stream closeImageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("GalviZa.CsmaDemoGui.Resources.plus.bmp");
+                return Image.FromStream(closeImageStream);
             }
         }
         Rectangle rectForCustomCloseNonButton = new Rectangle(8,2,11,11);
@@ -487,8 +485,7 @@ namespace GalviZa.CsmaDemo
                     b.Text = c.Text;
                     b.Size = c.Size;
                     b.Location = c.Location;
-                    Color clr = Color.White;
-                    b.BackColor = clr;
+                    b.BackColor = Color.White;
                     b.Click+= new EventHandler(btnDatDispNodeInst1_Click);
                     nodeGroupBoxesInAddOrder[GalviZaInventory.addOrderIdxOfGroupToBeAdded].Controls.Add(b);
                 }
@@ -682,10 +679,8 @@ namespace GalviZa.CsmaDemo
                     {
                         if (!(c is GroupBox))
                         {
-                            Size oldSize = c.Size;
-                            origPanelSize = new Size(oldSize.Width, c.Size.Height);
-                            Point prevYAxisMin = c.Location;
-                            spo2AdditionLocn = new Point(prevYAxisMin.X, c.Location.Y);
+                            origPanelSize = c.Size;
+                            spo2AdditionLocn = c.Location;
                             c.Size = new Size(origPanelSize.Width-100, origPanelSize.Height);
                             c.Location = new Point(c.Location.X + 100, c.Location.Y);
                         }
@@ -869,9 +864,6 @@ namespace GalviZa.CsmaDemo
             double[] newDataX = new double[1];
             double[] newDataY = new double[1];
             double[] newDataZ = new double[1];
-            double localX;
-            double localY;
-            double localZ;
 
             bool localDropNextPacket = false;
             pollTickNowTimeUs = Util.Util.qpcUs();
@@ -1130,9 +1122,7 @@ namespace GalviZa.CsmaDemo
                                                 }
                                             }
 
-                                            int nodeSrcInt = tagOfNodeSrc;
-
-                                            prevSeqNum = hubApi.previousSeqNums[nodeSrcInt];
+                                            prevSeqNum = hubApi.previousSeqNums[tagOfNodeSrc];
                                             expectedNextSeqNum = makeNextExpected(prevSeqNum);
 
                                             // A repeated sequence number is treated as a duplicate
@@ -1156,9 +1146,9 @@ namespace GalviZa.CsmaDemo
                                                     GalviZaGuiMonitor.lblseqBreakBySrcArr[tagOfNodeSrc].Text = hubApi.seqBreakBySrc[tagOfNodeSrc].ToString();
                                                 }
                                                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B21);
-                                                hubApi.previousSeqNums[nodeSrcInt] = seqLast;
+                                                hubApi.previousSeqNums[tagOfNodeSrc] = seqLast;
                                             }
-                                            hubApi.previousSeqNums[nodeSrcInt] = seqLast;
+                                            hubApi.previousSeqNums[tagOfNodeSrc] = seqLast;
                                         }
 
                                         int dataIdxIntoDataFrame = 0;
@@ -1188,18 +1178,9 @@ namespace GalviZa.CsmaDemo
                                                 newDataZ[j] =
                                                     Convert.ToDouble((sbyte)hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame + 2])
                                                                             / scalingFactor;
-
-                                                localX =  Convert.ToDouble((sbyte)hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame])
-                                                                            / scalingFactor;
-                                                localY =
-                                                    Convert.ToDouble((sbyte)hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame + 1])
-                                                                           / scalingFactor;
-                                                localZ =
-                                                    Convert.ToDouble((sbyte)hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame + 2])
-                                                                            / scalingFactor;
-                                                lastSamplePriorBlockX[tagOfNodeSrc] = localX;
-                                                lastSamplePriorBlockY[tagOfNodeSrc] = localY;
-                                                lastSamplePriorBlockZ[tagOfNodeSrc] = localZ;
+                                                lastSamplePriorBlockX[tagOfNodeSrc] = newDataX[j];
+                                                lastSamplePriorBlockY[tagOfNodeSrc] = newDataY[j];
+                                                lastSamplePriorBlockZ[tagOfNodeSrc] = newDataZ[j];
                                                 dataIdxIntoDataFrame += 3;
                                             }
                                         }
@@ -1242,8 +1223,7 @@ namespace GalviZa.CsmaDemo
                                                 newDataX[j] =
                                                     Convert.ToDouble(hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame])
                                                                             / scalingFactor;
-                                                localX = newDataX[j];
-                                                lastSamplePriorBlockX[tagOfNodeSrc] = localX;
+                                                lastSamplePriorBlockX[tagOfNodeSrc] = newDataX[j];
                                                 dataIdxIntoDataFrame += 1;
                                             }
                                         }
@@ -1256,8 +1236,7 @@ namespace GalviZa.CsmaDemo
                                                 newDataX[j] =
                                                     Convert.ToDouble(hubApi.managedReturnedDataFromHub.DataFrameData[dataIdxIntoDataFrame])
                                                                             / scalingFactor;
-                                                localX = newDataX[j];
-                                                lastSamplePriorBlockX[tagOfNodeSrc] = localX;
+                                                lastSamplePriorBlockX[tagOfNodeSrc] = newDataX[j];
                                                 dataIdxIntoDataFrame += 1;
                                             }
                                         }
@@ -1324,8 +1303,7 @@ namespace GalviZa.CsmaDemo
                 }
             }
 
-            bool useSmoothing = decideIfUseSmoothing();
-            if (useSmoothing == true)
+            if (decideIfUseSmoothing())
             {
                 if (arrLcPopupWinForm[0] != null)
                 {
@@ -1368,8 +1346,7 @@ namespace GalviZa.CsmaDemo
 
         private void entrainData(int nrTraces, int nodeIdxIsSrcByte, ref double[] packetX, ref double[] packetY, ref double[] packetZ)
         {
-            bool useSmoothing = decideIfUseSmoothing();
-            if (useSmoothing == true)
+            if (decideIfUseSmoothing())
             {
                 int k;
                 // The queues take only as many axes as the node has traces, so Y and Z stay empty
@@ -1410,9 +1387,7 @@ namespace GalviZa.CsmaDemo
 
         private int deTrainDataOneNode(int nrTraces, int nodeIdxIsSrcByte)
         {
-            double xVal, yVal, zVal;
-            int localCount = 0;
-            localCount = queuesX[nodeIdxIsSrcByte].Count;
+            int localCount = queuesX[nodeIdxIsSrcByte].Count;
             if (arrDetrainStartedInSrcOrder[nodeIdxIsSrcByte] == false)
             {
                 // Draining waits until catchupDepth samples have built up. That buffer absorbs
@@ -1488,24 +1463,21 @@ namespace GalviZa.CsmaDemo
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    xVal = queuesX[nodeIdxIsSrcByte].Dequeue();
-                    newDataX[j] = xVal;
+                    newDataX[j] = queuesX[nodeIdxIsSrcByte].Dequeue();
                 }
             }
             if (nrTraces >= 2)
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    yVal = queuesY[nodeIdxIsSrcByte].Dequeue();
-                    newDataY[j] = yVal;
+                    newDataY[j] = queuesY[nodeIdxIsSrcByte].Dequeue();
                 }
             }
             if (nrTraces >= 3)
             {
                 for (int j = 0; j < packetMulitplierCountSamples; j++)
                 {
-                    zVal = queuesZ[nodeIdxIsSrcByte].Dequeue();
-                    newDataZ[j] = zVal;
+                    newDataZ[j] = queuesZ[nodeIdxIsSrcByte].Dequeue();
                 }
             }
 

@@ -170,9 +170,7 @@ namespace GalviZa.CsmaDemo
         /// </summary>
         public static bool ifOptionWants( uint monitorConBitSet )
         {
-            bool setTrueIfMonitorWantsThisBit;
-            setTrueIfMonitorWantsThisBit = (0 != (monitorConBitSet & GalviZaGuiMonitor.gMonitorItemsRequestedSet));
-            return setTrueIfMonitorWantsThisBit;
+            return (0 != (monitorConBitSet & GalviZaGuiMonitor.gMonitorItemsRequestedSet));
         } // end ifOptionWants
 
         /// <summary>
@@ -222,7 +220,6 @@ namespace GalviZa.CsmaDemo
             double t0, tfin;
             int linesRequested = 200;
 
-            string[] lines = rtfTerminal.Lines;
             int sLen = rtfTerminal.Lines.Length;
             if ( sLen > linesRequested )
             {

@@ -199,8 +199,7 @@ namespace GalviZa.CsmaDemo
         // returns the text color index for a node type name; currently always 0 (black)
         public static int stringToNodeColor(string nodeTypeName)
         {
-            int retval = 0;
-            return retval;
+            return 0;
         }
     }
 }

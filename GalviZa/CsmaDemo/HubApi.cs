@@ -265,9 +265,7 @@ namespace GalviZa.CsmaDemo
 
         public unsafe Int32 registerWrite(uint register, uint regVal)
         {
-            uint reg = register;
-
-            if (HubWriteReg(hubId, reg, regVal, eiId) < 0)
+            if (HubWriteReg(hubId, register, regVal, eiId) < 0)
             {
                 return (-1);
             }

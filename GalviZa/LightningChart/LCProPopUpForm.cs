@@ -69,8 +69,6 @@ namespace GalviZa.LightningChart
 
                 //------------- create main: LightningChartUltimate 
 
-                ComponentResourceManager resources = new ComponentResourceManager(typeof(LCProPopUpForm));
-
                 LCinWinForm = new LightningChartUltimate(License.Key);
             
                 // Suspend layouting to save resources during initialization

@@ -30,7 +30,7 @@ namespace GalviZa.CsmaDemo
         static string[] arrNodeUnitsStrings = new string[galvizaConstants.maxNodeCnt];
         static string[] arrNodeYtitleStrings = new string[galvizaConstants.maxNodeCnt];
 
-        double arrXAverage = 0.55; // used for flywheel'ed Pulse Ox display
+        double pulseOxXAverage = 0.55; // used for flywheel'ed Pulse Ox display
 
         double[] arrSamPerSecInSrcOrder = new double[galvizaConstants.maxNodeCnt];
         double[] arrScalingThisNodeInSrcOrder = new double[galvizaConstants.maxNodeCnt];
@@ -434,9 +434,9 @@ namespace GalviZa.CsmaDemo
 
             GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B06);
 
-            int newGBWrightEdge = nodeXY.X + gnrNodeSize.Width + gnrXleftGutter;
+            int newGBRightEdge = nodeXY.X + gnrNodeSize.Width + gnrXleftGutter;
             int ptFutureXdispWidth = panel1.DisplayRectangle.Width;
-            if ((newGBWrightEdge > ptFutureXdispWidth) &&
+            if ((newGBRightEdge > ptFutureXdispWidth) &&
                  (highestNodeFittingWidthOfGroupBox == 0))
             {
                 // The row width is fixed once, from the first box that would cross the panel edge.
@@ -600,12 +600,12 @@ namespace GalviZa.CsmaDemo
         private void btnDatDispNodeInst1_Click(object sender, EventArgs e)
         {
             Button bt = (Button)sender;
-            Control gbpClcked = bt.Parent;
+            Control gbpClicked = bt.Parent;
 
             int addOrderIdxClicked = -1;
             for (int i = 0; i < nodeGroupBoxesInAddOrder.Length; i++)
             {
-                if (gbpClcked == nodeGroupBoxesInAddOrder[i])
+                if (gbpClicked == nodeGroupBoxesInAddOrder[i])
                 {
                     addOrderIdxClicked = i;
                     break;
@@ -754,11 +754,11 @@ namespace GalviZa.CsmaDemo
         {
             setAllChartsSamplingFreq(ref arrLcPopupWinForm);
             hubApi.resetAllOverduePacketTimers();
-            for (int comboIdx = 0; comboIdx < arrLcPopupWinForm.Length; comboIdx++)
+            for (int lcIdx = 0; lcIdx < arrLcPopupWinForm.Length; lcIdx++)
             {
-                if (lcExistsAndNotDisposed(comboIdx))
+                if (lcExistsAndNotDisposed(lcIdx))
                 {
-                    arrLcPopupWinForm[comboIdx].clearLCBeforeUsing(galvizaConstants.nodeXaxesMin[comboIdx], galvizaConstants.nodeXaxesMax[comboIdx]);
+                    arrLcPopupWinForm[lcIdx].clearLCBeforeUsing(galvizaConstants.nodeXaxesMin[lcIdx], galvizaConstants.nodeXaxesMax[lcIdx]);
                 }
             }
         }
@@ -803,13 +803,13 @@ namespace GalviZa.CsmaDemo
                 lblLearningScheme.Text = "Nesting prevented in tmrPollHub_Tick() : " + nestedTimerDetected + " times";
             }
 
-            RichTextBox f8rtf = null;
+            RichTextBox hubDumpRtf = null;
             string errMsg = "";
             if (hubApi.initialized == false)
             {
                 if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B17))
                 {
-                    f8rtf = GalviZaGuiMonitor.rtfTerminal;
+                    hubDumpRtf = GalviZaGuiMonitor.rtfTerminal;
                 }
                 hubSearchTryCount++;
 
@@ -932,7 +932,7 @@ namespace GalviZa.CsmaDemo
                 pollTickNowTimeUs = Util.Util.qpcUs();
                 Util.Util.qpcDelta(pollTickNowTimeUs, ref baseTimeForMultiplePacketsWithinOneTick, ref lastTimeForMultiplePacketsWithinOneTick);
                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B27);
-                int pollStatus = hubApi.sendHubGetDataAndManageReply(f8rtf);
+                int pollStatus = hubApi.sendHubGetDataAndManageReply(hubDumpRtf);
                 if (pollStatus < 0)
                 {
                     // On a poll failure the hub is closed and the timer put back to the initial
@@ -1156,17 +1156,17 @@ namespace GalviZa.CsmaDemo
                                         // In 3-axis packing each sample is three signed bytes, X
                                         // then Y then Z. A 60-byte payload therefore gives 20
                                         // samples per axis.
-                                        int lenParm = hubApi.managedReturnedDataFromHub.dataLength / 3;
+                                        int lenPerAxis = hubApi.managedReturnedDataFromHub.dataLength / 3;
                                         // Single-axis packings use every byte but the last two of
                                         // the payload.
-                                        int len120 = hubApi.managedReturnedDataFromHub.dataLength-2;
+                                        int lenSingleAxis = hubApi.managedReturnedDataFromHub.dataLength-2;
                                         double scalingFactor = arrScalingThisNodeInSrcOrder[tagOfNodeSrc];
                                         if (arrPackingThisNodeInSrcOrder[tagOfNodeSrc] == galvizaConstants.packingStyle.XXXX_XXXX_YYYY_YYYY_ZZZZ_ZZZZ_3x20)
                                         {   // convert to arrays of the three axes up-front
-                                            newDataX = new double[lenParm];
-                                            newDataY = new double[lenParm];
-                                            newDataZ = new double[lenParm];
-                                            for (int j = 0; j < lenParm; j++)
+                                            newDataX = new double[lenPerAxis];
+                                            newDataY = new double[lenPerAxis];
+                                            newDataZ = new double[lenPerAxis];
+                                            for (int j = 0; j < lenPerAxis; j++)
                                             { // despite the doubles, the actual bytes are only 3
                                                 countSampsInUsbPacket += 1;
                                                 newDataX[j] =
@@ -1202,12 +1202,12 @@ namespace GalviZa.CsmaDemo
                                             // samples and the Y axis is re-ranged around it. For
                                             // example, samples 0.70, 0.72, 0.71 and 0.71 give a
                                             // centre of 0.71 and a range of 0.66 to 0.76.
-                                            if (newDataX[0] > arrXAverage + 0.05 || newDataX[0] < arrXAverage - 0.05)
+                                            if (newDataX[0] > pulseOxXAverage + 0.05 || newDataX[0] < pulseOxXAverage - 0.05)
                                             {
                                                 double sum = newDataX[0] + newDataX[1] + newDataX[2] + newDataX[3];
-                                                arrXAverage = sum/4;
-                                                arrLcYaxesMin[tagOfNodeSrc] = arrXAverage - 0.05;
-                                                arrLcYaxesMax[tagOfNodeSrc] = arrXAverage + 0.05;
+                                                pulseOxXAverage = sum/4;
+                                                arrLcYaxesMin[tagOfNodeSrc] = pulseOxXAverage - 0.05;
+                                                arrLcYaxesMax[tagOfNodeSrc] = pulseOxXAverage + 0.05;
                                                 if (lcExistsAndNotDisposed(tagOfNodeSrc))
                                                 {
                                                     arrLcPopupWinForm[tagOfNodeSrc].changeYRange(arrLcYaxesMin[tagOfNodeSrc], arrLcYaxesMax[tagOfNodeSrc], tagOfNodeSrc);
@@ -1216,8 +1216,8 @@ namespace GalviZa.CsmaDemo
                                         }
                                         else if (arrPackingThisNodeInSrcOrder[tagOfNodeSrc] == galvizaConstants.packingStyle.XXXX_XXXX_1x242)
                                         {
-                                            newDataX = new double[len120];
-                                            for (int j = 0; j < len120 ; j++)
+                                            newDataX = new double[lenSingleAxis];
+                                            for (int j = 0; j < lenSingleAxis ; j++)
                                             {
                                                 countSampsInUsbPacket += 1;
                                                 newDataX[j] =
@@ -1229,8 +1229,8 @@ namespace GalviZa.CsmaDemo
                                         }
                                         else if (arrPackingThisNodeInSrcOrder[tagOfNodeSrc] == galvizaConstants.packingStyle.XXXX_XXXX_1x100)
                                         {
-                                            newDataX = new double[len120];
-                                            for (int j = 0; j < len120; j++)
+                                            newDataX = new double[lenSingleAxis];
+                                            for (int j = 0; j < lenSingleAxis; j++)
                                             {
                                                 countSampsInUsbPacket += 1;
                                                 newDataX[j] =
@@ -1403,30 +1403,30 @@ namespace GalviZa.CsmaDemo
             // This is the samples-per-tick estimate from the timer interval. It is replaced below
             // once a real tick gap has been measured.
             us *= Convert.ToDouble(tmrPollHub.Interval) / 1000;
-            int packetMulitplierCountSamples = Convert.ToInt16(Math.Ceiling(us));
+            int packetMultiplierCountSamples = Convert.ToInt16(Math.Ceiling(us));
             double sampDepthTimesAvgPerSampTime = 1e6 / galvizaConstants.nodeTimesamplesPerSec[nodeIdxIsSrcByte];
             double sampleBasedTimelineThisNode = (timeSampleCount[nodeIdxIsSrcByte]) * sampDepthTimesAvgPerSampTime;
 
             if (pollTickDeltaTimeUS != 0)
             {
-                double timeTrickXsec = pollTickDeltaTimeUS / 1e6;
+                double timeTickXsec = pollTickDeltaTimeUS / 1e6;
                 // Samples per tick equal the rate times the real tick gap. For example, 100
                 // samples/s over a 25,000 µs gap gives 2.5, which rounds to 2 because Math.Round
                 // uses banker's rounding.
-                double nSamples = galvizaConstants.nodeTimesamplesPerSec[nodeIdxIsSrcByte] * (timeTrickXsec);
-                packetMulitplierCountSamples = Convert.ToInt16(Math.Round(nSamples));
+                double nSamples = galvizaConstants.nodeTimesamplesPerSec[nodeIdxIsSrcByte] * (timeTickXsec);
+                packetMultiplierCountSamples = Convert.ToInt16(Math.Round(nSamples));
             }
             // take an extra sample per tick while the queue is too deep
             if (localCount > galvizaConstants.catchupDepth[nodeIdxIsSrcByte] * 2)
             {
                 extraSamples = 1;
             }
-            packetMulitplierCountSamples += extraSamples;
+            packetMultiplierCountSamples += extraSamples;
             // The take is capped at the queue depth so Dequeue never runs on an empty queue.
-            if (localCount < packetMulitplierCountSamples)
+            if (localCount < packetMultiplierCountSamples)
             {
                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B10);
-                packetMulitplierCountSamples = localCount;
+                packetMultiplierCountSamples = localCount;
                 extraSamples = 0;
             }
 
@@ -1452,30 +1452,30 @@ namespace GalviZa.CsmaDemo
                     { t1 = t1 + " mqCt= " + localCount.ToString(); }
 
                     if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B09))
-                    { t1 = t1 + " takeNsamples= " + packetMulitplierCountSamples.ToString(); }
+                    { t1 = t1 + " takeNsamples= " + packetMultiplierCountSamples.ToString(); }
                 }
             }
-            double[] newDataX = new double[packetMulitplierCountSamples];
-            double[] newDataY = new double[packetMulitplierCountSamples];
-            double[] newDataZ = new double[packetMulitplierCountSamples];
+            double[] newDataX = new double[packetMultiplierCountSamples];
+            double[] newDataY = new double[packetMultiplierCountSamples];
+            double[] newDataZ = new double[packetMultiplierCountSamples];
 
             if (nrTraces >= 1)
             {
-                for (int j = 0; j < packetMulitplierCountSamples; j++)
+                for (int j = 0; j < packetMultiplierCountSamples; j++)
                 {
                     newDataX[j] = queuesX[nodeIdxIsSrcByte].Dequeue();
                 }
             }
             if (nrTraces >= 2)
             {
-                for (int j = 0; j < packetMulitplierCountSamples; j++)
+                for (int j = 0; j < packetMultiplierCountSamples; j++)
                 {
                     newDataY[j] = queuesY[nodeIdxIsSrcByte].Dequeue();
                 }
             }
             if (nrTraces >= 3)
             {
-                for (int j = 0; j < packetMulitplierCountSamples; j++)
+                for (int j = 0; j < packetMultiplierCountSamples; j++)
                 {
                     newDataZ[j] = queuesZ[nodeIdxIsSrcByte].Dequeue();
                 }
@@ -1661,13 +1661,13 @@ namespace GalviZa.CsmaDemo
             do
             {
                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
-                RichTextBox f8rtf = null;
+                RichTextBox hubDumpRtf = null;
                 if (GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31))
                 {
-                    f8rtf = GalviZaGuiMonitor.rtfTerminal;
+                    hubDumpRtf = GalviZaGuiMonitor.rtfTerminal;
                 }
 
-                hubApi.sendHubGetDataAndManageReply(f8rtf);
+                hubApi.sendHubGetDataAndManageReply(hubDumpRtf);
                 GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);
             } while (hubApi.managedReturnedDataFromHub.dataLength != 0);
             GalviZaGuiMonitor.ifMonitorConWants(GalviZaGuiMonitor.CON_DEF_OFF_B31);

@@ -748,20 +748,20 @@ namespace GalviZa.CsmaDemo
         /// </summary>
         private static void cbArrDebug_click(System.Object sender, System.EventArgs e)
         {
-            uint win = CON_DEF_OFF_B31;
+            uint bitMask = CON_DEF_OFF_B31;
             for (int i = 0; i <= 31; i++)
             {
                 if (cbArrMonitor[i].Checked)
                 {
-                    gMonitorItemsRequestedSet |= win;
+                    gMonitorItemsRequestedSet |= bitMask;
                 }
                 else
                 {
-                    gMonitorItemsRequestedSet &= ~win;
+                    gMonitorItemsRequestedSet &= ~bitMask;
                 }
                 // Moves from B31 toward B00 in step with i going from 0 to 31, the same mapping
                 // the tooltip loop uses.
-                win >>= 1; // down a column
+                bitMask >>= 1; // down a column
             } // end loop along columns
             
             lblMonitorMask.Text = "Debug Print Mask = 0x" + gMonitorItemsRequestedSet.ToString("X0");
@@ -772,16 +772,16 @@ namespace GalviZa.CsmaDemo
         {
             // Walks the checkboxes from i=31 (bit B00) back to i=0 (bit B31), so checkbox i shows
             // bit 31-i.
-            uint win = CON_DEF_OFF_B00;
+            uint bitMask = CON_DEF_OFF_B00;
             for (int i = 31; i >= 0; i--)
             {
-                if ((gMonitorItemsRequestedSet & win) != 0)
+                if ((gMonitorItemsRequestedSet & bitMask) != 0)
                 {
                     cbArrMonitor[i].Checked = true;
                 }
                 else
                     cbArrMonitor[i].Checked = false;
-                win <<= 1;             
+                bitMask <<= 1;             
             } // end loop along columns
 
         }

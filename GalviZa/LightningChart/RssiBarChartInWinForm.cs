@@ -255,9 +255,9 @@ namespace GalviZa.LightningChart
             m_chart.BeginUpdate();
 
 
-            int howWide=m_chart.ViewXY.BarSeries.Count;
+            int barCount=m_chart.ViewXY.BarSeries.Count;
             int gapHack = 5;
-            int barWide=((passedWidth-(gapHack*howWide) )/howWide);
+            int barWide=((passedWidth-(gapHack*barCount) )/barCount);
 
             // A very narrow width would otherwise give zero or negative thickness.
             if (barWide < 1)
@@ -265,7 +265,7 @@ namespace GalviZa.LightningChart
                 barWide = 1;
             }
 
-            for (int i = 0; i < howWide; i++)
+            for (int i = 0; i < barCount; i++)
             {
                 
                 m_chart.ViewXY.BarSeries[i].BarThickness = barWide;
